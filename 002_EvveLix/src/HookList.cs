@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using NWT;
 using Microsoft.Win32;
 
 namespace EvveLix

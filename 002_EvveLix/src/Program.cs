@@ -1,9 +1,7 @@
 using System;
 using System.Linq;
 using System.Collections.Generic;
-using NWT;
-using NWT.Configuration;
-using NWT.Configuration.v26;
+using LORDENIX.Payments.Configuration;
 
 namespace EvveLix
 {

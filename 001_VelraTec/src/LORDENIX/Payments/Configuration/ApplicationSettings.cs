@@ -40,7 +40,7 @@ namespace LORDENIX.Payments.Configuration
         {
             get
             {
-                   XmlNode root = ProgramSettings.SelectSingleNode(ApplicationName);
+                   XmlNode root = ProgramSettings.SelectSingleNode("/*/" + ApplicationName);
 
                    XmlNode setting = root.SelectSingleNode(SettingName);
                    XmlNode encrypted = setting.Attributes["encrypted"];
@@ -71,7 +71,7 @@ namespace LORDENIX.Payments.Configuration
 
 
             Initialize();
-            XmlNode root = ProgramSettings.SelectSingleNode(ApplicationName);
+            XmlNode root = ProgramSettings.SelectSingleNode("/*/" + ApplicationName);
             XmlNode existingSetting = root.SelectSingleNode(SettingName);
 
             if (existingSetting == null)
@@ -84,7 +84,7 @@ namespace LORDENIX.Payments.Configuration
                 newSetting.Attributes.Append(encrypted);
 
                 XmlAttribute data = ProgramSettings.CreateAttribute("Data");
-                data.Value = Setting.Value;
+                data.Value = Encrypt(Setting.Value);
                 newSetting.Attributes.Append(data);
 
                 XmlAttribute visible = ProgramSettings.CreateAttribute("visible");
@@ -106,7 +106,7 @@ namespace LORDENIX.Payments.Configuration
             else
             { 
                 existingSetting.Attributes["encrypted"].Value = true ? "1" : "0";
-                existingSetting.Attributes["Data"].Value = Setting.Value;
+                existingSetting.Attributes["Data"].Value = Encrypt(Setting.Value);
                 existingSetting.Attributes["visible"].Value = false ? "1" : "0";
                 existingSetting.Attributes["masked"].Value = Setting.Masked ? "1" : "0";
 
@@ -116,6 +116,12 @@ namespace LORDENIX.Payments.Configuration
             
         }
 
+
+        //values are stored encrypted with the rfKey, as their encrypted flag says.
+        private string Encrypt(string value)
+        {
+            return new RijndaelSimple(this["rfKey", "Key"].GetRealValue(), this["rfKey", "IV"].GetRealValue()).Encrypt(value);
+        }
 
         public void Remove(string ApplicationName, string SettingName)
         {
@@ -127,7 +133,7 @@ namespace LORDENIX.Payments.Configuration
                 return;
 
             Initialize();
-            XmlNode root = ProgramSettings.SelectSingleNode(ApplicationName);
+            XmlNode root = ProgramSettings.SelectSingleNode("/*/" + ApplicationName);
             XmlNode existingSetting = root.SelectSingleNode(SettingName);
             if (existingSetting != null)
                 root.RemoveChild(existingSetting);
@@ -159,7 +165,7 @@ namespace LORDENIX.Payments.Configuration
         public string[] GetSettingNames(string ApplicationName)
         {
             Initialize();
-            XmlNode root = ProgramSettings.SelectSingleNode(ApplicationName);
+            XmlNode root = ProgramSettings.SelectSingleNode("/*/" + ApplicationName);
 
             int numOfSettings = 0;
 

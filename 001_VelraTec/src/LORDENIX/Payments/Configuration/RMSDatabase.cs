@@ -97,12 +97,12 @@ namespace LORDENIX.Payments.Configuration
                 ProgramSettings.Load(SettingsLocation);
 
             if (type == RMSDatabaseType.Store)
-              this.XmlRoot = ProgramSettings.SelectSingleNode("Store");
+              this.XmlRoot = ProgramSettings.SelectSingleNode("/*/Store");
             else
-              this.XmlRoot = ProgramSettings.SelectSingleNode("HQ");
+              this.XmlRoot = ProgramSettings.SelectSingleNode("/*/HQ");
             
             //check xml for nulls as this is program initialization
-            if (XmlRoot == null || type == RMSDatabaseType.Store && (ProgramSettings.SelectSingleNode("Corporate") == null && ProgramSettings.SelectSingleNode("Store") ==null))
+            if (XmlRoot == null || type == RMSDatabaseType.Store && (ProgramSettings.SelectSingleNode("/*/HQ") == null && ProgramSettings.SelectSingleNode("/*/Store") ==null))
             {
                 ea = new DatabaseSettingsNeededEventArgs();
                 ea.TypeNeeded = type;
@@ -115,7 +115,7 @@ namespace LORDENIX.Payments.Configuration
             }
 
             //check flat file for null as this scenario is all config values getting lost and creating new files.
-            if (XmlRoot == null || (type == RMSDatabaseType.Store && ProgramSettings.SelectSingleNode("Corporate") == null && ProgramSettings.SelectSingleNode("Store") == null))
+            if (XmlRoot == null || (type == RMSDatabaseType.Store && ProgramSettings.SelectSingleNode("/*/HQ") == null && ProgramSettings.SelectSingleNode("/*/Store") == null))
             {
 
                 string defaultRFKeyValue = "YOUR_RF_KEY";
@@ -165,7 +165,7 @@ namespace LORDENIX.Payments.Configuration
                 } //end using
 
 
-                XmlNode rfk = ProgramSettings.SelectSingleNode("Info");
+                XmlNode rfk = ProgramSettings.SelectSingleNode("/*/Info");
 
                   XmlNode key = rfk.SelectSingleNode("Key");
                   tempValue = key.Attributes["Data"].Value;
@@ -210,7 +210,7 @@ namespace LORDENIX.Payments.Configuration
                                             new ApplicationSettings()["rfKey", "IV"].GetRealValue());
             
 
-            if (ProgramSettings.SelectSingleNode("Corporate") == null && type == RMSDatabaseType.Store)
+            if (ProgramSettings.SelectSingleNode("/*/HQ") == null && type == RMSDatabaseType.Store)
             {
                 MessageBox.Show("Please input database settings for Headquarters database.");
                 return;
@@ -345,7 +345,45 @@ namespace LORDENIX.Payments.Configuration
 
         public static void createDatabase(DatabaseSettingsNeededEventArgs dbVals)
         {
+            RijndaelSimple key = new RijndaelSimple(new ApplicationSettings()["rfKey", "Key"].GetRealValue(),
+                                                    new ApplicationSettings()["rfKey", "IV"].GetRealValue());
+            new ApplicationSettings().Save(); //keeps what ApplicationSettings holds, and has it read the file anew after this.
 
+            ProgramSettings = new XmlDocument();
+            ProgramSettings.XmlResolver = null;
+            ProgramSettings.Load(SettingsLocation);
+
+            string nodeName = dbVals.TypeNeeded == RMSDatabaseType.Store ? "Store" : "HQ";
+            XmlElement node = ProgramSettings.CreateElement(nodeName);
+            AppendSetting(node, "Server", dbVals.Server, false);
+            AppendSetting(node, "DBPort", dbVals.Port.ToString(), false);
+            AppendSetting(node, "OverridePort", dbVals.OverridePort.ToString(), false);
+            AppendSetting(node, "User", key.Encrypt(dbVals.User), true);
+            AppendSetting(node, "Password", key.Encrypt(dbVals.Password), true);
+            AppendSetting(node, "Database", key.Encrypt(dbVals.Database), true);
+
+            XmlNode existing = ProgramSettings.SelectSingleNode("/*/" + nodeName);
+            if (existing != null)
+                ProgramSettings.DocumentElement.ReplaceChild(node, existing);
+            else
+                ProgramSettings.DocumentElement.AppendChild(node);
+            ProgramSettings.Save(SettingsLocation);
+
+            if (dbVals.TypeNeeded == RMSDatabaseType.Store)
+                StoreSingleton = new RMSDatabase(dbVals);
+            else
+                HeadquartersSingleton = new RMSDatabase(dbVals);
+        }
+
+        private static void AppendSetting(XmlElement node, string name, string value, bool encrypted)
+        {
+            XmlElement setting = node.OwnerDocument.CreateElement(name);
+            setting.SetAttribute("encrypted", encrypted ? "1" : "0");
+            setting.SetAttribute("Data", value);
+            setting.SetAttribute("visible", "0");
+            setting.SetAttribute("masked", "0");
+            setting.SetAttribute("writable", "0");
+            node.AppendChild(setting);
         }
 
 

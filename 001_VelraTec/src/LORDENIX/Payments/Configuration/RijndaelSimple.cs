@@ -96,7 +96,7 @@ namespace LORDENIX.Payments.Configuration
                 using (RijndaelManaged rijndaelManaged = new RijndaelManaged())
                 using (ICryptoTransform cryptoTransform = rijndaelManaged.CreateDecryptor(keyBytes, initVectorBytes))
                 using (CryptoStream cryptoStream = new CryptoStream(memoryStream, cryptoTransform, CryptoStreamMode.Read))
-                using (StreamReader streamReader = new StreamReader(cryptoStream))
+                using (StreamReader streamReader = new StreamReader(cryptoStream, Encoding.Unicode))
                 {
                     return streamReader.ReadToEnd();
                 }
