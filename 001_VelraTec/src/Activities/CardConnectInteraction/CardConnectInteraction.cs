@@ -5,8 +5,6 @@ using System.Threading.Tasks;
 using VelraTec.Activities.Support.DTO.Eft.Bolt;
 using VelraTec.Activities.Support.DTO.Eft.CardConnect.Request;
 using VelraTec.Activities.Support.DTO.Eft.CardConnect.Response;
-using VelraTec.Activities.Support.Helpers.PropertyNameHandling;
-using VelraTec.Activities.Support.Helpers.PropertyValueHandling;
 using Newtonsoft.Json;
 
 
@@ -16,7 +14,7 @@ namespace VelraTec.Activities.CardConnectInteraction
     using System.Linq;
 
     /// <summary>
-    /// Posts request T as form-encoded fields to the path named by its ActionIndicator and parses
+    /// Posts request T as form-encoded fields to the path named by its ActionVerb and parses
     /// the JSON reply into U.
     /// </summary>
     public class CardConnectInteraction<T, U> where T : BaseCardConnectRequest where U : BaseCardConnectResponse, new()
@@ -51,7 +49,7 @@ namespace VelraTec.Activities.CardConnectInteraction
                     var content = new StringContent(Helpers.ObjectPropertiesToQueryParameters(Request), Encoding.UTF8, "application/x-www-form-urlencoded");
 
                     // No separator is added between the endpoint and the action indicator.
-                    var httpResponseMessage = await httpClient.PostAsync(ConnectionHelper.ApiEndpointUri + Request.ActionIndicator, content)
+                    var httpResponseMessage = await httpClient.PostAsync(ConnectionHelper.ApiEndpointUri + Request.ActionVerb, content)
                         .ConfigureAwait(continueOnCapturedContext: false);
 
                     responseContent = await httpResponseMessage.Content.ReadAsStringAsync().ConfigureAwait(continueOnCapturedContext: false);

@@ -1,6 +1,4 @@
-using VelraTec.Activities.Support.Contracts.Validation;
 using VelraTec.Activities.Support.DTO.Configuration;
-using VelraTec.Activities.Support.Validation;
 using System;
 using VelraTec.Data.RMS;
 using VelraTec.Data.RMS.Repositories;

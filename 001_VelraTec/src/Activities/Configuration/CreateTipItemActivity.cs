@@ -3,7 +3,6 @@ namespace VelraTec.Activities.Configuration
     using System.ComponentModel;
     using VelraTec.Activities.Support;
     using VelraTec.Activities.Support.DTO.Configuration;
-    using VelraTec.Activities.Support.Validation;
     using VelraTec.Data.RMS;
     using VelraTec.Data.RMS.Repositories;
 

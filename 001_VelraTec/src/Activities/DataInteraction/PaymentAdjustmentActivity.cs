@@ -1,9 +1,6 @@
 using System.Linq;
 using VelraTec.Activities.Support;
-using VelraTec.Activities.Support.Contracts.Validation;
 using VelraTec.Activities.Support.DTO.Configuration;
-using VelraTec.Activities.Support.DTO.Remote.VIPay;
-using VelraTec.Activities.Support.Validation;
 using VelraTec.Data.Enums;
 using VelraTec.Data.RMS;
 using VelraTec.Data.RMS.Models;

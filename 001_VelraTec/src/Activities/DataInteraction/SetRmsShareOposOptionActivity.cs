@@ -1,7 +1,5 @@
 using VelraTec.Activities.Support;
-using VelraTec.Activities.Support.Contracts.Validation;
 using VelraTec.Activities.Support.DTO.Configuration;
-using VelraTec.Activities.Support.Validation;
 using VelraTec.Data.RMS;
 using VelraTec.Data.RMS.Repositories;
 

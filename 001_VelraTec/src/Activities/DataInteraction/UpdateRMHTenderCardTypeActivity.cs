@@ -1,14 +1,6 @@
 using System.Linq;
 using VelraTec.Activities.Support;
-using VelraTec.Activities.Support.Contracts.Validation;
 using VelraTec.Activities.Support.DTO.Configuration;
-using VelraTec.Activities.Support.DTO.Process;
-using VelraTec.Activities.Support.DTO.Remote;
-using VelraTec.Activities.Support.DTO.Remote.VIPay;
-using VelraTec.Activities.Support.Helpers;
-using VelraTec.Activities.Support.Helpers.Connections.VIPay;
-using VelraTec.Activities.Support.RemoteConnectors.VIPay;
-using VelraTec.Activities.Support.Validation;
 using VelraTec.Data.Enums;
 using VelraTec.Data.RMS;
 using VelraTec.Data.RMS.Models;
@@ -40,16 +32,16 @@ namespace VelraTec.Activities.DataInteraction
             // Get the RMH version of tender entry
             var rmhTenderEntry = VIPayTenderEntryRepository.Find(tender => tender.PosNumber == Transaction.CashRegisterNumber()).LastOrDefault(tender => tender.TransactionNumber == Transaction.TransactionNumber());
 
-            // Only cashless tenders are searched. Two tenders sharing a SubType make
+            // Only cashless tenders are searched. Two tenders sharing a CardType make
             // SingleOrDefault throw.
-            var cardType = Transaction.GetConfiguration().Tenders.Where(t => t.TenderType == VelraTecCashlessTenderType.Value).SingleOrDefault(t => t.SubType == vipayCardTypeResponse);
+            var cardType = Transaction.GetConfiguration().Tenders.Where(t => t.Type == VelraTecCashlessTenderType.Value).SingleOrDefault(t => t.CardType == vipayCardTypeResponse);
 
             if (cardType.IsNull())
             {
                 // When no tender matches the card type, this falls back to the one with the
                 // Unknown sub type. It can still be null if that is not configured.
                 cardType = Transaction.GetConfiguration().Tenders
-                    .Where(t => t.TenderType == VelraTecCashlessTenderType.Value).SingleOrDefault(t => t.SubType == CardType.Unknown);
+                    .Where(t => t.Type == VelraTecCashlessTenderType.Value).SingleOrDefault(t => t.CardType == CardType.Unknown);
             }
 
             UpdateTenderCardType(vipayCardTypeResponse, rmhTenderEntry);
@@ -57,7 +49,9 @@ namespace VelraTec.Activities.DataInteraction
 
         private TenderEntryEntity UpdateTenderCardType(CardType b, TenderEntryEntity c)
         {
-            return null;
+            c.CardType = b;
+            VIPayTenderEntryRepository.CommitChanges();
+            return c;
         }
         #endregion
 

@@ -1,11 +1,7 @@
 using System;
 using System.Linq;
 using VelraTec.Activities.Support;
-using VelraTec.Activities.Support.Contracts.Validation;
 using VelraTec.Activities.Support.DTO.Configuration;
-using VelraTec.Activities.Support.DTO.Remote.VIPay;
-using VelraTec.Activities.Support.Process;
-using VelraTec.Activities.Support.Validation;
 using VelraTec.Data.RMS;
 using VelraTec.Data.RMS.Models;
 using VelraTec.Data.RMS.Repositories;

@@ -2,7 +2,6 @@ using VelraTec.Activities.Support.DTO.Eft.Bolt.Request;
 using VelraTec.Activities.Support.DTO.Eft.Cayan.Responses;
 using VelraTec.Activities.Support.DTO.Eft.CardConnect.Request;
 using VelraTec.Activities.Support.DTO.Eft.CardConnect.Response;
-using VelraTec.Activities.Support.Enums.Bolt;
 using Newtonsoft.Json;
 using System.Runtime.CompilerServices;
 

@@ -1,6 +1,5 @@
 using VelraTec.Activities.Support;
 using VelraTec.Activities.Support.DTO.Eft.Cayan;
-using VelraTec.Activities.Support.Enums.Cayan;
 using System.Runtime.CompilerServices;
 
 namespace VelraTec.Activities.Eft.Vantiv.Processors.Actions

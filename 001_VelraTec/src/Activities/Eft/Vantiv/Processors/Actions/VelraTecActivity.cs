@@ -2,8 +2,6 @@ using VelraTec.Activities.Support;
 using VelraTec.Activities.Support.DTO.Eft.Cayan;
 using VelraTec.Activities.Support.DTO.Eft.Cayan.Responses;
 using VelraTec.Activities.Support.DTO.Eft.CardConnect.Response;
-using VelraTec.Activities.Support.Enums.Bolt;
-using VelraTec.Activities.Support.Enums.Cayan;
 using VelraTec.Activities.Support.Enums.Eft;
 using VelraTec.Activities.Support.Enums.Eft.Cayan;
 using Newtonsoft.Json;

@@ -3,7 +3,6 @@ using VelraTec.Activities.Support.DTO.Eft;
 using VelraTec.Activities.Support.DTO.Eft.Cayan.Responses;
 using VelraTec.Activities.Support.DTO.Eft.CardConnect.Response;
 using VelraTec.Activities.Support.DTO.Eft.Helpers;
-using VelraTec.Activities.Support.DTO.Rms.Database;
 using VelraTec.Activities.Support.Enums.Eft.Cayan;
 using VelraTec.Data.Enums;
 using VelraTec.Data.RMS.Models;

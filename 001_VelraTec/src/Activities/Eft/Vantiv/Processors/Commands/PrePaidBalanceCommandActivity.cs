@@ -1,9 +1,6 @@
 using VelraTec.Activities.Support;
 using VelraTec.Activities.Support.DTO.Eft.Cayan.Responses;
-using VelraTec.Activities.Support.DTO.Eft.Cayan.Responses.UnWrapped;
-using VelraTec.Activities.Support.Enums.Bolt;
 using VelraTec.Activities.Support.Enums.Eft.Cayan;
-using VelraTec.Activities.Support.Interfaces;
 using Newtonsoft.Json;
 using System.Runtime.CompilerServices;
 

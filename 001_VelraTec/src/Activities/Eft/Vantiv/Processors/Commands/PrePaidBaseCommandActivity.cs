@@ -1,10 +1,7 @@
 using VelraTec.Activities.Support;
 using VelraTec.Activities.Support.DTO.Eft.Cayan.Responses;
-using VelraTec.Activities.Support.DTO.Eft.Cayan.Responses.UnWrapped;
 using VelraTec.Activities.Support.DTO.Eft.Helpers;
-using VelraTec.Activities.Support.Enums.Bolt;
 using VelraTec.Activities.Support.Enums.Eft.Cayan;
-using VelraTec.Activities.Support.Interfaces;
 using VelraTec.Data.Enums;
 using Newtonsoft.Json;
 using System.Runtime.CompilerServices;

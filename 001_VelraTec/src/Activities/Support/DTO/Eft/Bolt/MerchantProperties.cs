@@ -14,6 +14,8 @@ namespace VelraTec.Activities.Support.DTO.Eft.Bolt
         public string BoltHardwareSerialNumber { get; set; }
         public bool IsEmvDebitSupportedByProcessor { get; set; } = true;
         public string BoltDeviceInteractionBaseUrl { get; set; }
+        public string MerchantId { get; set; }
+        public string MerchantKey { get; set; }
         
         public string CredentialsAsBase64()
         {

@@ -12,6 +12,10 @@ namespace VelraTec.Activities.Support.DTO.Eft.Bolt.Request
 
         [Newtonsoft.Json.JsonProperty("format")]
         public string Format { get; set; }
+
+        public ReadInputRequest(string actionVerb) : base(actionVerb)
+        {
+        }
     }
 
     /// <summary>
@@ -28,6 +32,10 @@ namespace VelraTec.Activities.Support.DTO.Eft.Bolt.Request
 
         [Newtonsoft.Json.JsonProperty("beep")]
         public bool Beep { get; set; } = true;
+
+        public ReadManualRequest(string actionVerb) : base(actionVerb)
+        {
+        }
     }
 
     public class ReadSignatureRequest : BaseBoltRequest
@@ -40,6 +48,10 @@ namespace VelraTec.Activities.Support.DTO.Eft.Bolt.Request
         /// </summary>
         [Newtonsoft.Json.JsonProperty("gzipSignature")]
         public bool GzipSignature { get; set; } = true;
+
+        public ReadSignatureRequest(string actionVerb) : base(actionVerb)
+        {
+        }
     }
 }
 
@@ -94,6 +106,8 @@ namespace VelraTec.Activities.Support.DTO.Eft.Bolt.Response
 
         [Newtonsoft.Json.JsonProperty("emvTagData")]
         public string RawEmvData { get; set; }
+
+        public bool IsDebit { get; set; }
 
         /// <summary>
         /// Never assigned in this class and ignored by JSON, so Emv stays null unless other code
@@ -163,6 +177,16 @@ namespace VelraTec.Activities.Support.DTO.Eft.CardConnect.Response
     {
         [Newtonsoft.Json.JsonIgnore]
         public bool IsSuccessStatusCode { get; set; }
+
+        /// <summary>
+        /// Set by the interaction, not read from the body: the text of a failure that kept the
+        /// reply from arriving or being read, and whether the reply's DidError header said True.
+        /// </summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public string errormessage { get; set; }
+
+        [Newtonsoft.Json.JsonIgnore]
+        public bool DidError { get; set; }
     }
 
     public abstract class BaseBoltResponse : BaseWebResponse

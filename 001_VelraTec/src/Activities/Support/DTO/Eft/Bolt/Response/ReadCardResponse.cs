@@ -27,5 +27,16 @@ namespace VelraTec.Activities.Support.DTO.Eft.Bolt.Response {
         /// </summary>
         [JsonProperty("name")]
         public string Name { get; set; }
+
+        [JsonProperty("emvTagData")]
+        public string EmvData { get; set; }
+
+        [JsonProperty("respcode")]
+        public string ResponseCode { get; set; }
+
+        [JsonProperty("resptext")]
+        public string ResponseText { get; set; }
+
+        public bool IsDebit { get; set; }
     }
 }

@@ -34,6 +34,14 @@ namespace VelraTec.Activities.Support.DTO.Eft.CardConnect.Request
         public string Amount { get; set; }
 
         /// <summary>
+        /// Constructor
+        /// </summary>
+        /// <param name="actionVerb">The endpoint being targeted</param>
+        public CaptureRequest(string actionVerb) : base(actionVerb)
+        {
+        }
+
+        /// <summary>
         /// Gets or sets the invoice identifier.
         /// </summary>
         /// <value>The invoice identifier.</value>

@@ -27,6 +27,14 @@ namespace VelraTec.Activities.Support.DTO.Eft.CardConnect.Request
         public string Amount { get; set; }
 
         /// <summary>
+        /// Constructor
+        /// </summary>
+        /// <param name="actionVerb">The endpoint being targeted</param>
+        public VoidRequest(string actionVerb) : base(actionVerb)
+        {
+        }
+
+        /// <summary>
         /// Determines whether [should serialize amount].
         /// </summary>
         /// <returns></returns>

@@ -184,7 +184,7 @@ namespace VelraTec.Activities.Support.DTO.Eft.CardConnect.Response
             {
                 if (this.AuthCardResponseIsDefined)
                 {
-                    return AuthCardResponse.EmvData;
+                    return AuthCardResponse.RawEmvData;
                 }
                 else if (this.ReadCardResponseIsDefined)
                 {
@@ -255,7 +255,7 @@ namespace VelraTec.Activities.Support.DTO.Eft.CardConnect.Response
             {
                 // The ordinal comparison is case sensitive, so a status of "a" or "A " counts as
                 // not approved.
-                return AuthorizationResponseIsDefined && AuthorizationResponse.Status == "A";
+                return AuthorizationResponseIsDefined && AuthorizationResponse.ResponseStatus == "A";
             }
         }
 
@@ -268,7 +268,7 @@ namespace VelraTec.Activities.Support.DTO.Eft.CardConnect.Response
                     // A failed parse leaves amount at 0, so "abc" gives 0 while "12.50" gives
                     // 12.50m. Parsing uses the current culture, so "12,50" can read differently on
                     // another locale.
-                    decimal.TryParse(AuthorizationResponse.AuthorizationAmount, out decimal amount);
+                    decimal.TryParse(AuthorizationResponse.AuthorizedAmount, out decimal amount);
                     return amount;
                 }
                 else
@@ -385,7 +385,7 @@ namespace VelraTec.Activities.Support.DTO.Eft.CardConnect.Response
                 {
                     // The RRN comes only from the authorization reply, even when card-read replies
                     // are present.
-                    return AuthorizationResponse.RRN;
+                    return AuthorizationResponse.RetrievalReferenceNumber;
                 } else
                 {
                     return string.Empty;

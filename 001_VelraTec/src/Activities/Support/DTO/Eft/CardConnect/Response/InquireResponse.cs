@@ -60,6 +60,12 @@ namespace VelraTec.Activities.Support.DTO.Eft.CardConnect.Response
         public string AccountLastFour { get; set; }
 
         /// <summary>
+        /// Card Expiry, MMYY
+        /// </summary>
+        [JsonProperty("expiry")]
+        public string Expiry { get; set; }
+
+        /// <summary>
         /// Cardholder Name
         /// </summary>
         [JsonProperty("name")]

@@ -32,5 +32,16 @@ namespace VelraTec.Activities.Support.DTO.Eft.CardConnect.Response
         /// </summary>
         [JsonProperty("signature")]
         public string Signature { get; set; }
+
+        [JsonProperty("respcode")]
+        public string ResponseCode { get; set; }
+
+        [JsonProperty("resptext")]
+        public string ResponseText { get; set; }
+
+        /// <summary>
+        /// Credit or debit, as the cashier chose it for the keyed card.
+        /// </summary>
+        public bool IsDebit { get; set; }
     }
 }

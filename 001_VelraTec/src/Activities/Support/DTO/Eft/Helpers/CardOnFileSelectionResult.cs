@@ -1,0 +1,9 @@
+namespace VelraTec.Activities.Support.DTO.Eft.Helpers
+{
+    /// <summary>
+    /// The cardholder's card-on-file choice; the hollow processors only pass it along.
+    /// </summary>
+    public class CardOnFileSelectionResult
+    {
+    }
+}

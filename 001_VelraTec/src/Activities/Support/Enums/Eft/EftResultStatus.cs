@@ -1,0 +1,9 @@
+namespace VelraTec.Activities.Support.Enums.Eft
+{
+    /// <summary>
+    /// Status of an EFT result; the hollow handler only uses its default.
+    /// </summary>
+    public enum EftResultStatus
+    {
+    }
+}
