@@ -9,6 +9,7 @@ using VelraTec.Activities.Support.DTO.Eft.CardConnect.Response;
 using VelraTec.Activities.Support.Serialize;
 using Newtonsoft.Json;
 using LORDENIX.Payments.Configuration;
+using VelraTec.Configuration;
 
 namespace VelraTec.Activities.BoltInteraction
 {
@@ -83,6 +84,9 @@ namespace VelraTec.Activities.BoltInteraction
         /// <returns><see cref="U"/></returns>
         public async Task<U> PerformWebRequest()
         {
+            //Terminal base URL (the configured one when the merchant gives none), version, then the verb
+            requestUriString = (MerchantProperties?.BoltDeviceInteractionBaseUrl ?? APIKeyConfiguration.Instance.BoltCardPointeURL) + ApiVersionNumberUriPart + Request.ActionVerb;
+
             //Serialized JSON Object
             var serializer = new PropertyRenameAndIgnoreSerializer();
             var content = new StringContent(serializer.SerializeObject(Request), Encoding.UTF8, "application/json");

@@ -57,10 +57,11 @@ namespace VelraTec.Activities.CardConnectInteraction
                     responseObject = JsonConvert.DeserializeObject<U>(responseContent);
 
                     responseObject.IsSuccessStatusCode = httpResponseMessage.IsSuccessStatusCode;
-                    // This is true only when the content headers include one named exactly
+                    // This is true only when the reply's headers include one named exactly
                     // "DidError" whose first value is the string "True". A missing header or any
-                    // other value, such as "true", gives false.
-                    responseObject.DidError = httpResponseMessage.Content.Headers
+                    // other value, such as "true", gives false. HttpClient files such a header
+                    // under the message's headers, not its content's, so both are searched.
+                    responseObject.DidError = httpResponseMessage.Headers.Concat(httpResponseMessage.Content.Headers)
                                                 .Where(u => u.Key is "DidError")
                                                 .Select(k => k.Value)
                                                 .SingleOrDefault()

@@ -195,10 +195,9 @@ namespace VelraTec.Activities.Support.DTO.Eft.CardConnect.Response
         public System.Collections.Generic.KeyValuePair<string, string>[] ContentHeaders { get; set; }
 
         /// <summary>
-        /// Ignored at this level. Only subclasses that override it with a JsonProperty map
-        /// "errorMessage", so ListTerminalResponse never fills it from JSON.
+        /// Not ignored here: Json.NET hands a JsonIgnore on the base to every override, which
+        /// would keep the subclasses' JsonProperty "errorMessage" from ever being filled.
         /// </summary>
-        [Newtonsoft.Json.JsonIgnore]
         public virtual string ErrorMessage { get; set; }
     }
 
