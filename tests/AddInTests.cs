@@ -145,14 +145,22 @@ public class AddInTests : IDisposable
         foreach (var (register, number) in new[] { (2, 7), (2, 7), (3, 7), (2, 8) })
             entries.Add(new TenderEntryEntity { PosNumber = register, TransactionNumber = number });
         entries.CommitChanges();
-        WriteTenders(new Tender { Type = TenderType.Cashless, CardType = CayanCardType.Mastercard }, new Tender { Type = TenderType.Cash, CardType = CayanCardType.Mastercard });
+        var saved = File.Exists(ConfigurationFile.FilePath) ? File.ReadAllText(ConfigurationFile.FilePath) : null;
+        try
+        {
+            WriteTenders(new Tender { Type = TenderType.Cashless, CardType = CayanCardType.Mastercard }, new Tender { Type = TenderType.Cash, CardType = CayanCardType.Mastercard });
 
-        PosHost.Bind(new UpdateRMHTenderCardTypeActivity(), pos).Execute();
-        Assert.Equal(new[] { 0L, 2L, 0L, 0L }, Rows("TenderEntry").Select(r => Convert.ToInt64(r["CardType"])));
+            PosHost.Bind(new UpdateRMHTenderCardTypeActivity(), pos).Execute();
+            Assert.Equal(new[] { 0L, 2L, 0L, 0L }, Rows("TenderEntry").Select(r => Convert.ToInt64(r["CardType"])));
 
-        // two cashless tenders of the payment's card type are one too many
-        WriteTenders(new Tender { Type = TenderType.Cashless, CardType = CayanCardType.Mastercard }, new Tender { Type = TenderType.Cashless, CardType = CayanCardType.Mastercard });
-        Assert.Throws<InvalidOperationException>(() => PosHost.Bind(new UpdateRMHTenderCardTypeActivity(), pos).Execute());
+            // two cashless tenders of the payment's card type are one too many
+            WriteTenders(new Tender { Type = TenderType.Cashless, CardType = CayanCardType.Mastercard }, new Tender { Type = TenderType.Cashless, CardType = CayanCardType.Mastercard });
+            Assert.Throws<InvalidOperationException>(() => PosHost.Bind(new UpdateRMHTenderCardTypeActivity(), pos).Execute());
+        }
+        finally
+        {
+            if (saved != null) File.WriteAllText(ConfigurationFile.FilePath, saved); else File.Delete(ConfigurationFile.FilePath);
+        }
     }
 
     [Fact]

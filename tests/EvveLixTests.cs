@@ -111,6 +111,7 @@ public class EvveLixTests : IDisposable
         var all = new[] { "/GETDBSERVER", "/GETDBNAME", "/GETDBUSER", "/GETDBPASSWORD", "/GETDBPORT" };
         Assert.Equal((0, "localhostStoreDbstoreuserstore secret1444"), Run("EvveLix.exe", new[] { "/DBTYPESTORE@Payments" }.Concat(all).ToArray()));
         Assert.Equal((0, "localhostHqDbhquserhq secret1433"), Run("EvveLix.exe", new[] { "/DBTYPEHQ@Payments" }.Concat(all).ToArray()));
+        Assert.Equal((0, "1444"), Run("EvveLix.exe", "/DBTYPESTORE@Payments", "/GETDBPORT"));
 
         var file = File.ReadAllText(Installed);
         foreach (var plain in new[] { "storeuser", "store secret", "StoreDb", "hquser", "hq secret", "HqDb", "Payments" })
@@ -148,9 +149,9 @@ public class EvveLixTests : IDisposable
         Assert.True(list.ContainsValidHookAdd);
         Assert.Equal("A", list.Single(p => p.ParameterName == "/SETHOOKCAPTION").ParameterOption);
         Assert.False(list.ContainsValidDBAdd);
-        Assert.False(list.ContainsValidDBRead);
-        list.Add(new Parameter("/GETDBUSER"));
         Assert.True(list.ContainsValidDBRead);
+        list.Remove(new Parameter("/GETDBPORT"));
+        Assert.False(list.ContainsValidDBRead);
     }
 
     [Fact]

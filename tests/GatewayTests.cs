@@ -11,12 +11,13 @@ using VelraTec.Activities.Support.DTO.Eft.Bolt.Request;
 using VelraTec.Activities.Support.DTO.Eft.Bolt.Response;
 using VelraTec.Activities.Support.DTO.Eft.CardConnect.Request;
 using VelraTec.Activities.Support.DTO.Eft.CardConnect.Response;
+using VelraTec.Activities.Support.DTO.Eft.Constants;
 using VelraTec.Activities.Support.Helpers.Connections.CardConnect;
 using VelraTec.Configuration;
 using Xunit;
 
 // Installs the SDK settings file, starts the gateway and terminal stand-in on a free port and
-// points the production C3 URLs at it; puts back what was installed afterwards.
+// points the shipped production C3 URLs at it; puts back what was installed afterwards.
 public class GatewayFixture : IDisposable
 {
     const string Installed = "/usr/share/RetailHero/RMS_Payments_Block_SDK.xml";
@@ -31,10 +32,16 @@ public class GatewayFixture : IDisposable
         File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../001_VelraTec/src/LORDENIX/Payments/Configuration/RMS_Payments_Block_SDK.xml"), Installed, true);
         var port = FreePort();
         standIn = new StandIn(port);
-        Gateway = "http://127.0.0.1:" + port + "/gateway/";
-        Terminal = "http://127.0.0.1:" + port + "/terminal";
-        Set("ProductionCardConnectURL", Gateway);
-        Set("ProductionBoltCardPointeURL", Terminal);
+        // The shipped URLs, moved to the stand-in's port.
+        Gateway = Shipped("ProductionCardConnectURL", port);
+        Terminal = Shipped("ProductionBoltCardPointeURL", port);
+    }
+
+    static string Shipped(string setting, int port)
+    {
+        var url = new ApplicationSettings()["C3", setting].GetRealValue().Replace(":18480/", ":" + port + "/");
+        Set(setting, url);
+        return url;
     }
 
     public static void Set(string setting, string value) => new ApplicationSettings().Add("C3", setting, new Setting(value));
@@ -70,7 +77,7 @@ public class GatewayTests : IClassFixture<GatewayFixture>
     }
 
     static AuthorizationResponse Authorize(string amount) =>
-        Execute<AuthorizationRequest, AuthorizationResponse>(new AuthorizationRequest("auth") { Account = "4444333322221111", Expiry = "1230", Amount = amount });
+        Execute<AuthorizationRequest, AuthorizationResponse>(new AuthorizationRequest(CardConnectActionVerb.Authorize) { Account = "4444333322221111", Expiry = "1230", Amount = amount });
 
     [Fact]
     public void AuthorizationCaptureAndVoid()
@@ -79,10 +86,10 @@ public class GatewayTests : IClassFixture<GatewayFixture>
         Assert.True(auth.IsSuccessStatusCode);
         Assert.Equal(new[] { "A", "12.34", "800000001", "9222233334441111" }, new[] { auth.ResponseStatus, auth.AuthorizedAmount, auth.MerchantId, auth.Token });
 
-        var capture = Execute<CaptureRequest, CaptureResponse>(new CaptureRequest("capture") { RetrievalReferenceNumber = auth.RetrievalReferenceNumber, Amount = "10.00" });
+        var capture = Execute<CaptureRequest, CaptureResponse>(new CaptureRequest(CardConnectActionVerb.Capture) { RetrievalReferenceNumber = auth.RetrievalReferenceNumber, Amount = "10.00" });
         Assert.Equal(new[] { "A", auth.RetrievalReferenceNumber, "10.00", "Queued for Capture" }, new[] { capture.ResponseStatus, capture.RetrievalReferenceNumber, capture.CapturedAmount, capture.SettlementStatus });
 
-        var voided = Execute<VoidRequest, VoidResponse>(new VoidRequest("void") { RetrievalReferenceNumber = auth.RetrievalReferenceNumber });
+        var voided = Execute<VoidRequest, VoidResponse>(new VoidRequest(CardConnectActionVerb.Void) { RetrievalReferenceNumber = auth.RetrievalReferenceNumber });
         Assert.Equal(new[] { "A", auth.RetrievalReferenceNumber, "10.00" }, new[] { voided.ResponseStatus, voided.RetrievalReferenceNumber, voided.Amount });
         Assert.False(voided.DidError);
     }
@@ -113,13 +120,13 @@ public class GatewayTests : IClassFixture<GatewayFixture>
     {
         // No terminal URL in the merchant's properties: the configured one is used.
         var card = new BoltDeviceInteraction<ReadCardRequest, ReadCardResponse>(
-            new ReadCardRequest("/readCard/") { MerchantId = Merchant.MerchantId, HardwareSerialNumber = "C032UQ", Amount = "7.50", IncludeSignature = false }).PerformDeviceInteraction();
+            new ReadCardRequest(BoltActionVerb.ReadCard) { MerchantId = Merchant.MerchantId, HardwareSerialNumber = "C032UQ", Amount = "7.50", IncludeSignature = false }).PerformDeviceInteraction();
         Assert.Equal(new[] { "9111111111111111", "1230", null }, new[] { card.Token, card.Expiry, card.Signature });
 
         var withUrl = new MerchantProperties { BoltDeviceInteractionBaseUrl = fixture.Terminal };
-        var shown = new BoltDeviceInteraction<DisplayRequest, DisplayResponse>(new DisplayRequest("/display/") { MerchantId = "800000001", HardwareSerialNumber = "C032UQ", Text = "Hello" }, withUrl).PerformDeviceInteraction();
+        var shown = new BoltDeviceInteraction<DisplayRequest, DisplayResponse>(new DisplayRequest(BoltActionVerb.Display) { MerchantId = "800000001", HardwareSerialNumber = "C032UQ", Text = "Hello" }, withUrl).PerformDeviceInteraction();
         Assert.Equal(0, shown.ErrorCode);
-        var missing = new BoltDeviceInteraction<DisplayRequest, DisplayResponse>(new DisplayRequest("/display/") { MerchantId = "800000001", HardwareSerialNumber = "C032UQ" }, withUrl).PerformDeviceInteraction();
+        var missing = new BoltDeviceInteraction<DisplayRequest, DisplayResponse>(new DisplayRequest(BoltActionVerb.Display) { MerchantId = "800000001", HardwareSerialNumber = "C032UQ" }, withUrl).PerformDeviceInteraction();
         Assert.Equal(new object[] { 1, "missing field text" }, new object[] { missing.ErrorCode, missing.ErrorMessage });
     }
 
@@ -151,16 +158,16 @@ public class GatewayTests : IClassFixture<GatewayFixture>
     [Fact]
     public void FormFieldsFollowJsonNamesIgnoresAndShouldSerialize()
     {
-        var fields = Helpers.ObjectPropertiesToQueryParameters(new AuthorizationRequest("auth") { MerchantId = "8 1", Amount = "1.00", Name = "", Email = "a@b&c" });
+        var fields = Helpers.ObjectPropertiesToQueryParameters(new AuthorizationRequest(CardConnectActionVerb.Authorize) { MerchantId = "8 1", Amount = "1.00", Name = "", Email = "a@b&c" });
         Assert.Equal("account=&expiry=&amount=1.00&currency=&email=a%40b%26c&merchid=8%201", fields);
         Assert.Contains("&items=" + Uri.EscapeDataString("[{\"lineno\":\"1\",\"material\":null"), Helpers.ObjectPropertiesToQueryParameters(
-            new CaptureRequest("capture") { LineItemRecords = new[] { new LineItemRecord { OrderLineNumber = "1" } } }));
+            new CaptureRequest(CardConnectActionVerb.Capture) { LineItemRecords = new[] { new LineItemRecord { OrderLineNumber = "1" } } }));
     }
 
     [Fact]
     public void DidErrorHeaderAndErrorReplies()
     {
-        var voided = Execute<VoidRequest, VoidResponse>(new VoidRequest("void") { RetrievalReferenceNumber = "999" });
+        var voided = Execute<VoidRequest, VoidResponse>(new VoidRequest(CardConnectActionVerb.Void) { RetrievalReferenceNumber = "999" });
         Assert.True(voided.DidError);
         Assert.False(voided.IsSuccessStatusCode);
         Assert.Equal(new[] { "C", "Txn not found: 999", null }, new[] { voided.ResponseStatus, voided.ResponseText, voided.errormessage });

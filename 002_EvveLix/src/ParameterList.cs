@@ -18,6 +18,7 @@ namespace EvveLix
         private Boolean _containsDBReadName = false;
         private Boolean _containsDBReadUser = false;
         private Boolean _containsDBReadPassword = false;
+        private Boolean _containsDBReadPort = false;
 
         private Boolean _containsDBSetServer = false;
         private Boolean _containsDBSetName = false;
@@ -36,12 +37,11 @@ namespace EvveLix
         }
 
         /// <summary>
-        /// Reading needs any one GETDB switch, while setting needs all four. /GETDBPORT alone sets
-        /// no flag, so it does not count as a valid read.
+        /// Reading needs any one GETDB switch, while setting needs all four.
         /// </summary>
         public Boolean ContainsValidDBRead
         {
-            get { return (_containsDBReadName || _containsDBReadPassword || _containsDBReadServer || _containsDBReadUser); }
+            get { return (_containsDBReadName || _containsDBReadPassword || _containsDBReadServer || _containsDBReadUser || _containsDBReadPort); }
         }
 
         public Boolean ContainsValidHookDelete
@@ -111,6 +111,9 @@ namespace EvveLix
                 case "/GETDBPASSWORD":
                     _containsDBReadPassword = true;
                     break;
+                case "/GETDBPORT":
+                    _containsDBReadPort = true;
+                    break;
             }
             return true;
         }
@@ -131,6 +134,7 @@ namespace EvveLix
             _containsDBReadName = false;
             _containsDBReadUser = false;
             _containsDBReadPassword = false;
+            _containsDBReadPort = false;
 
             _containsDBSetServer = false;
             _containsDBSetName = false;
@@ -186,6 +190,9 @@ namespace EvveLix
                         break;
                     case "/GETDBPASSWORD":
                         _containsDBReadPassword = false;
+                        break;
+                    case "/GETDBPORT":
+                        _containsDBReadPort = false;
                         break;
                 }
                 base.Remove(p);

@@ -10,6 +10,7 @@ using VelraTec.Activities.Support.DTO.Eft.Bolt.Request;
 using VelraTec.Activities.Support.DTO.Eft.Bolt.Response;
 using VelraTec.Activities.Support.DTO.Eft.CardConnect.Request;
 using VelraTec.Activities.Support.DTO.Eft.CardConnect.Response;
+using VelraTec.Activities.Support.DTO.Eft.Constants;
 
 static class GatewayJobs
 {
@@ -42,14 +43,14 @@ static class GatewayJobs
         string Arg(int index) => args.Length > index ? args[index] : null;
         switch (Arg(0))
         {
-            case "auth": Print(Gateway<AuthorizationRequest, AuthorizationResponse>(new AuthorizationRequest("auth") { Amount = Arg(1), Account = Arg(2) ?? "4444333322221111", Expiry = "1230" })); break;
-            case "capture": Print(Gateway<CaptureRequest, CaptureResponse>(new CaptureRequest("capture") { RetrievalReferenceNumber = Arg(1), Amount = Arg(2) })); break;
-            case "void": Print(Gateway<VoidRequest, VoidResponse>(new VoidRequest("void") { RetrievalReferenceNumber = Arg(1) })); break;
-            case "refund": Print(Gateway<RefundRequest, RefundResponse>(new RefundRequest("refund") { RetrievalReferenceNumber = Arg(1), Amount = Arg(2) })); break;
+            case "auth": Print(Gateway<AuthorizationRequest, AuthorizationResponse>(new AuthorizationRequest(CardConnectActionVerb.Authorize) { Amount = Arg(1), Account = Arg(2) ?? "4444333322221111", Expiry = "1230" })); break;
+            case "capture": Print(Gateway<CaptureRequest, CaptureResponse>(new CaptureRequest(CardConnectActionVerb.Capture) { RetrievalReferenceNumber = Arg(1), Amount = Arg(2) })); break;
+            case "void": Print(Gateway<VoidRequest, VoidResponse>(new VoidRequest(CardConnectActionVerb.Void) { RetrievalReferenceNumber = Arg(1) })); break;
+            case "refund": Print(Gateway<RefundRequest, RefundResponse>(new RefundRequest(CardConnectActionVerb.Refund) { RetrievalReferenceNumber = Arg(1), Amount = Arg(2) })); break;
             case "bin": Print(new CardConnectBinQuery(Arg(1), Merchant).PerformQuery()); break;
             case "inquire": Print(new CardConnectInquireQuery(Arg(1), Merchant).PerformQuery()); break;
-            case "readCard": Print(Terminal<ReadCardRequest, ReadCardResponse>(new ReadCardRequest("/readCard/") { Amount = Arg(1) })); break;
-            case "display": Print(Terminal<DisplayRequest, DisplayResponse>(new DisplayRequest("/display/") { Text = Arg(1) })); break;
+            case "readCard": Print(Terminal<ReadCardRequest, ReadCardResponse>(new ReadCardRequest(BoltActionVerb.ReadCard) { Amount = Arg(1) })); break;
+            case "display": Print(Terminal<DisplayRequest, DisplayResponse>(new DisplayRequest(BoltActionVerb.Display) { Text = Arg(1) })); break;
             default:
                 Console.WriteLine("GatewayJobs auth AMOUNT [ACCOUNT] | capture RETREF [AMOUNT] | void RETREF | refund RETREF [AMOUNT] | bin NUMBER | inquire RETREF | readCard [AMOUNT] | display TEXT");
                 Environment.Exit(3);
