@@ -78,7 +78,7 @@ public class AddInTests : IDisposable
         PosHost.Bind(new UpdateCustomButtonCaptionActivity { Command = " TIP ", NewCaption = " Add Tip " }, pos).Execute();
         Assert.Equal(new object[] { "Add Tip", "Void" }, Rows("CustomButtons").Select(r => r["Caption"]));
 
-        Assert.Throws<NullReferenceException>(() => PosHost.Bind(new UpdateCustomButtonCaptionActivity { Command = "NONE", NewCaption = "x" }, pos).Execute());
+        Assert.Throws<InvalidOperationException>(() => PosHost.Bind(new UpdateCustomButtonCaptionActivity { Command = "NONE", NewCaption = "x" }, pos).Execute());
         Assert.Equal(new object[] { "Add Tip", "Void" }, Rows("CustomButtons").Select(r => r["Caption"]));
     }
 
@@ -204,7 +204,7 @@ public class AddInTests : IDisposable
 
         Assert.True(reply.IsApproved);
         Assert.Equal(23.50m, reply.ApprovedAmount);
-        Assert.Equal(new[] { "9418594164541111", "9418594164541111", "1111", "1228" }, new[] { reply.AccountNumber, reply.Token, reply.AccountLastFour, reply.ExpiryMonth });
+        Assert.Equal(new[] { "9418594164541111", "9418594164541111", "1111", "12", "28" }, new[] { reply.AccountNumber, reply.Token, reply.AccountLastFour, reply.ExpiryMonth, reply.ExpiryYear });
         Assert.Equal(new[] { "00", "Success", "PPS1", "343005123105", "Approval" }, new[] { reply.ResponseCode, reply.ResponseText, reply.AuthorizationCode, reply.RetrievalReferenceNumber, reply.ErrorMessage });
         Assert.Equal(5, reply.ErrorCode);
     }

@@ -2,6 +2,9 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
 using System.Xml.Linq;
 using EvveLix;
 using LORDENIX.Payments.Configuration;
@@ -119,6 +122,25 @@ public class EvveLixTests : IDisposable
     }
 
     [Fact]
+    public async Task StoreSettingsWithTheirPortOverriddenConnectToThatPort()
+    {
+        new ApplicationSettings().Save();      // writes out what an earlier test left cached, as below
+        File.Copy(Shipped, Installed, true);
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+        RMSDatabase.createDatabase(new DatabaseSettingsNeededEventArgs { TypeNeeded = RMSDatabase.RMSDatabaseType.Store, Server = "127.0.0.1",
+                                   Port = port, OverridePort = true, User = "u", Password = "p", Database = "d" });
+
+        var reload = Task.Run(() => RMSDatabase.Reload());   // reading the settings opens a connection to check them
+        var connection = listener.AcceptTcpClientAsync();
+        Assert.Same(connection, await Task.WhenAny(connection, Task.Delay(15000)));
+        (await connection).Close();
+        await reload;
+        listener.Stop();
+    }
+
+    [Fact]
     public void MistakesTheCodeChecksFor()
     {
         var withoutType = Run("EvveLix.exe", "/SETDBSERVER:localhost", "/SETDBNAME:Db", "/SETDBUSER:u", "/SETDBPASSWORD:p");
@@ -168,7 +190,7 @@ public class EvveLixTests : IDisposable
     public void ApplicationSettingsAddReadRemoveAndList()
     {
         new ApplicationSettings().Save();      // writes out what an earlier test left cached, and has the file read anew
-        File.Copy(Shipped, Installed, true);
+        File.WriteAllText(Installed, "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n" + File.ReadAllText(Shipped));
 
         var settings = new ApplicationSettings();
         Assert.Equal(new[] { "Info", "rfKey", "Program", "Store", "HQ" }, settings.GetApplicationNames().Take(5));

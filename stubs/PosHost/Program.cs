@@ -111,7 +111,7 @@ public static class PosHost
                 AuthorizationResponse = JsonConvert.DeserializeObject<AuthorizationResponse>("{\"respstat\":\"A\",\"respcode\":\"00\",\"resptext\":\"Approval\",\"amount\":\"23.50\",\"account\":\"9418594164541111\",\"token\":\"9418594164541111\",\"authcode\":\"PPS123\",\"retref\":\"343005123105\"}"),
                 AuthorizationResponseIsDefined = true,
             };
-            Console.WriteLine($"  approved={reply.IsApproved} amount={reply.ApprovedAmount} account={reply.AccountNumber} token={reply.Token} lastfour={reply.AccountLastFour} expiry={reply.ExpiryMonth}");
+            Console.WriteLine($"  approved={reply.IsApproved} amount={reply.ApprovedAmount} account={reply.AccountNumber} token={reply.Token} lastfour={reply.AccountLastFour} expiry={reply.ExpiryMonth}/{reply.ExpiryYear}");
             Console.WriteLine($"  authcode={reply.AuthorizationCode} retref={reply.RetrievalReferenceNumber} responsecode={reply.ResponseCode} responsetext={reply.ResponseText} errorcode={reply.ErrorCode}");
         });
         db.Close();

@@ -34,10 +34,10 @@ namespace VelraTec.Activities.Configuration
             Command = Command?.Trim() ?? throw new ArgumentNullException(nameof(Command));
 
             // This matches the trimmed command exactly, so a stored command with surrounding
-            // spaces will not match. More than one match makes SingleOrDefault throw. No match
-            // leaves null, and the caption assignment then throws. A null NewCaption is only
-            // detected after this lookup.
-            var customButton = customButtonsRepository.Find(cb => cb.Command == Command).SingleOrDefault();
+            // spaces will not match. More than one match makes SingleOrDefault throw, and so does
+            // no match. A null NewCaption is only detected after this lookup.
+            var customButton = customButtonsRepository.Find(cb => cb.Command == Command).SingleOrDefault()
+                ?? throw new InvalidOperationException($"No custom button has the command '{Command}'.");
 
             // trim the new caption
             NewCaption = NewCaption?.Trim() ?? throw new ArgumentNullException(nameof(NewCaption));

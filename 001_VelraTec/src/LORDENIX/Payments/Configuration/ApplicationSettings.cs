@@ -147,11 +147,11 @@ namespace LORDENIX.Payments.Configuration
 
             Initialize();
 
-            string[] returnValue = new string[ProgramSettings.ChildNodes[0].ChildNodes.Count];
+            string[] returnValue = new string[ProgramSettings.DocumentElement.ChildNodes.Count];
 
-            for (UInt32 i = 0; i < ProgramSettings.ChildNodes[0].ChildNodes.Count; i++)
+            for (UInt32 i = 0; i < ProgramSettings.DocumentElement.ChildNodes.Count; i++)
             {
-                returnValue[i] = ProgramSettings.ChildNodes[0].ChildNodes[(int)i].Name;
+                returnValue[i] = ProgramSettings.DocumentElement.ChildNodes[(int)i].Name;
 
             } //end for
 

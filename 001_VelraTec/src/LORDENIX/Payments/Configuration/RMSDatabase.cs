@@ -128,7 +128,7 @@ namespace LORDENIX.Payments.Configuration
                     {
                         if (MessageBox.Show("The program could not be made because the config file has been corrupted, " +
                                 "do you wish to build the program again?  This will destroy all alt-f1-f1 data again." +
-                                    Environment.NewLine) == DialogResult.Yes)
+                                    Environment.NewLine, MessageBoxButtons.YesNo) == DialogResult.Yes)
                         {
                             new ApplicationSettings().Save();
                             MessageBox.Show("Program has successfully been built.", MessageBoxButtons.OK, 5000);
@@ -164,6 +164,9 @@ namespace LORDENIX.Payments.Configuration
 
                 } //end using
 
+
+                if (File.Exists(SettingsLocation)) //read what ApplicationSettings saved above
+                    ProgramSettings.Load(SettingsLocation);
 
                 XmlNode rfk = ProgramSettings.SelectSingleNode("/*/Info");
 
@@ -232,7 +235,7 @@ namespace LORDENIX.Payments.Configuration
                 Password = rfKey.Decrypt(this.XmlRoot.SelectSingleNode("Password").Attributes["Data"].Value);
                 Database = rfKey.Decrypt(this.XmlRoot.SelectSingleNode("Database").Attributes["Data"].Value);
                 
-                Connection = new SqlConnection("Data Source=" + this.Server
+                Connection = new SqlConnection("Data Source=" + this.Server + (this.OverridePort ? "," + this.Port : "")
                     + ";Initial Catalog=" + this.Database + ";Persist Security Info=True;Password="
                     + this.Password + ";User ID=" + this.User+";Connect Timeout=10;MultipleActiveResultSets=True;");
 
@@ -270,7 +273,7 @@ namespace LORDENIX.Payments.Configuration
             Password = ea.Password;
             Database = ea.Database;
 
-            this.Connection = new SqlConnection("Data Source=" + this.Server
+            this.Connection = new SqlConnection("Data Source=" + this.Server + (this.OverridePort ? "," + this.Port : "")
                     + ";Initial Catalog=" + this.Database + ";Persist Security Info=True;Password="
                     + this.Password + ";User ID=" + this.User + ";Connect Timeout=10;MultipleActiveResultSets=True;");
 
@@ -318,7 +321,7 @@ namespace LORDENIX.Payments.Configuration
             get
             {
 
-                if(Headquarters == null)
+                if(Headquarters == null || Headquarters.Connection == null)
                 {
                     return false;
                 }
@@ -405,10 +408,10 @@ namespace LORDENIX.Payments.Configuration
                     return false;
                 }
 
-                if (Store != null)
+                if (Store != null && Store.Connection != null)
                     return true;
 
-                return true;
+                return false;
             }
         }
 

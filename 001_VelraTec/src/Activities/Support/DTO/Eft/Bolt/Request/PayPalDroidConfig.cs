@@ -110,13 +110,12 @@ namespace VelraTec.Activities.Support.DTO.Eft.Bolt.Response
         public bool IsDebit { get; set; }
 
         /// <summary>
-        /// Never assigned in this class and ignored by JSON, so Emv stays null unless other code
-        /// sets the field; the raw tags arrive only through RawEmvData.
+        /// Ignored by JSON: the tags arrive as the JSON text of RawEmvData, which Emv reads on first use.
         /// </summary>
         [Newtonsoft.Json.JsonIgnore]
         private Support.DTO.Eft.CardConnect.Response.EMVData emvData;
 
-        public Support.DTO.Eft.CardConnect.Response.EMVData Emv => emvData;
+        public Support.DTO.Eft.CardConnect.Response.EMVData Emv => emvData ?? (emvData = RawEmvData == null ? null : Newtonsoft.Json.JsonConvert.DeserializeObject<Support.DTO.Eft.CardConnect.Response.EMVData>(RawEmvData));
     }
 
     /// <summary>

@@ -4,7 +4,7 @@ namespace VelraTec.Activities.Support.DTO.Eft.CardConnect.Response
     public class AuthorizationResponse : BaseReversalResponse
     {
         /// <summary>
-        /// Kept out of JSON; chip data arrives only as the raw emvTagData string.
+        /// Kept out of JSON; chip data arrives as the JSON text of emvTagData, which Emv reads on first use.
         /// </summary>
         [JsonIgnore]
         private EMVData emvData;
@@ -33,6 +33,6 @@ namespace VelraTec.Activities.Support.DTO.Eft.CardConnect.Response
         public string CommercialCardFlag { get; set; }
         [JsonProperty("emvTagData")]
         public string RawEmvData { get; set; }
-        public EMVData Emv => this.emvData;
+        public EMVData Emv => this.emvData ?? (this.emvData = RawEmvData == null ? null : JsonConvert.DeserializeObject<EMVData>(RawEmvData));
     }
 }

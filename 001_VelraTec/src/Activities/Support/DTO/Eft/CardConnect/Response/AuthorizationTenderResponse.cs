@@ -399,24 +399,24 @@ namespace VelraTec.Activities.Support.DTO.Eft.CardConnect.Response
             {
                 if(this.AuthCardResponseIsDefined)
                 {
-                    return GetFirstValue(
+                    return ExpiryPart(GetFirstValue(
                         AuthCardExpirySource
-                        );
+                        ), 0);
                 } else if(this.ReadCardResponseIsDefined)
                 {
-                    return GetFirstValue(
+                    return ExpiryPart(GetFirstValue(
                         ReadCardExpirySource
-                        );
+                        ), 0);
                 } else if(this.ReadManualResponseIsDefined)
                 {
-                    return GetFirstValue(
+                    return ExpiryPart(GetFirstValue(
                         ReadManualExpirySource
-                        );
+                        ), 0);
                 } else if(this.InquireResponseIsDefined)
                 {
-                    return GetFirstValue(
+                    return ExpiryPart(GetFirstValue(
                         InquireExpirySource
-                        );
+                        ), 0);
                 } else
                 {
                     return string.Empty;
@@ -430,25 +430,25 @@ namespace VelraTec.Activities.Support.DTO.Eft.CardConnect.Response
             {
                 if(this.AuthCardResponseIsDefined)
                 {
-                    return GetFirstValue(
+                    return ExpiryPart(GetFirstValue(
                         AuthCardExpirySource
-                        );
+                        ), 2);
                 } else if (this.ReadCardResponseIsDefined)
                 {
-                    return GetFirstValue(
+                    return ExpiryPart(GetFirstValue(
                         ReadCardExpirySource
-                        );
+                        ), 2);
                 }
                 else if (this.ReadManualResponseIsDefined)
                 {
-                    return GetFirstValue(
+                    return ExpiryPart(GetFirstValue(
                         ReadManualExpirySource
-                        );
+                        ), 2);
                 } else if(this.InquireResponseIsDefined)
                 {
-                    return GetFirstValue(
+                    return ExpiryPart(GetFirstValue(
                         InquireExpirySource
-                        );
+                        ), 2);
                 } else
                 {
                     return string.Empty;
@@ -610,6 +610,14 @@ namespace VelraTec.Activities.Support.DTO.Eft.CardConnect.Response
             }
         }
         
+        /// <summary>
+        /// The expiry is MMYY: the month is its first two digits, the year its last two.
+        /// </summary>
+        private static string ExpiryPart(string expiry, int start)
+        {
+            return expiry != null && expiry.Length >= start + 2 ? expiry.Substring(start, 2) : string.Empty;
+        }
+
         /// <summary>
         /// Calls each delegate in order and returns the first result that is not null. Select is
         /// lazy, so the sources after the match are never invoked. An empty string counts as a
