@@ -105,19 +105,26 @@ public class EvveLixTests : IDisposable
     [Fact]
     public void StoreAndHeadquartersSettingsAreSetAndReadBack()
     {
-        Assert.Equal(0, Run("EvveLix.exe", "/DBTYPESTORE@Payments", "/SETDBSERVER:localhost", "/SETDBNAME:StoreDb",
+        // HQ not set yet: nothing to read, and the exit code says so
+        Assert.Equal((4, ""), Run("EvveLix.exe", "/DBTYPEHQ@Payments", "/GETDBSERVER"));
+
+        // the DBType switch, and its app name, need not come first
+        Assert.Equal(0, Run("EvveLix.exe", "/SETDBSERVER:localhost", "/DBTYPESTORE@Payments", "/SETDBNAME:StoreDb",
                             "/SETDBUSER:storeuser", "/SETDBPASSWORD:store secret", "/SETDBPORT:1444").Code);
+        var location = XDocument.Load(Installed).Root.Element("Program").Element("Location").Attribute("Data").Value;
+        Assert.Equal("Payments", new RijndaelSimple("InstallationKey1", "InstIV08").Decrypt(location));
         Assert.Equal(0, Run("EvveLix.exe", "/DBTYPEHQ@Payments", "/SETDBSERVER:localhost", "/SETDBNAME:HqDb",
-                            "/SETDBUSER:hquser", "/SETDBPASSWORD:hq secret").Code);
+                            "/SETDBUSER:hquser", "/SETDBPASSWORD:hq:secret").Code);
 
         // Each value is printed in command-line order with no separator.
         var all = new[] { "/GETDBSERVER", "/GETDBNAME", "/GETDBUSER", "/GETDBPASSWORD", "/GETDBPORT" };
         Assert.Equal((0, "localhostStoreDbstoreuserstore secret1444"), Run("EvveLix.exe", new[] { "/DBTYPESTORE@Payments" }.Concat(all).ToArray()));
-        Assert.Equal((0, "localhostHqDbhquserhq secret1433"), Run("EvveLix.exe", new[] { "/DBTYPEHQ@Payments" }.Concat(all).ToArray()));
+        Assert.Equal((0, "localhostHqDbhquserhq:secret1433"), Run("EvveLix.exe", new[] { "/DBTYPEHQ@Payments" }.Concat(all).ToArray()));
         Assert.Equal((0, "1444"), Run("EvveLix.exe", "/DBTYPESTORE@Payments", "/GETDBPORT"));
+        Assert.Equal((0, "HqDb"), Run("EvveLix.exe", "/DBTYPEHQ", "/GETDBNAME"));
 
         var file = File.ReadAllText(Installed);
-        foreach (var plain in new[] { "storeuser", "store secret", "StoreDb", "hquser", "hq secret", "HqDb", "Payments" })
+        foreach (var plain in new[] { "storeuser", "store secret", "StoreDb", "hquser", "hq:secret", "HqDb", "Payments" })
             Assert.DoesNotContain(plain, file);
     }
 
@@ -161,6 +168,9 @@ public class EvveLixTests : IDisposable
         var parameter = new Parameter("/sethookcaption:My Caption");
         Assert.Equal(("/SETHOOKCAPTION", "My Caption", PARAMETER_TYPE.HookAdd), (parameter.ParameterName, parameter.ParameterOption, parameter.ParameterType));
         Assert.Equal(PARAMETER_TYPE.DBInfoRead, new Parameter("/GETDBNAME").ParameterType);
+        Assert.Same(parameter, Assert.Single(parameter.Cast<object>()));
+        var hook = new Hook();
+        Assert.Same(hook, Assert.Single(hook.Cast<object>()));
 
         var list = new ParameterList<Parameter>();
         foreach (var p in new[] { "/SETHOOKCAPTION:A", "/SETHOOKTYPE:1", "/SETHOOKOBJECTNAME:X", "/SETDBSERVER:s", "/GETDBPORT" })

@@ -6,9 +6,8 @@ using Microsoft.Win32;
 namespace EvveLix
 {
     /// <summary>
-    /// Holds one add-in hook entry as stored under a numbered registry subkey. The IEnumerable
-    /// implementation only casts to itself and calls back in, so enumerating a Hook recurses
-    /// without end.
+    /// Holds one add-in hook entry as stored under a numbered registry subkey. Enumerating a Hook
+    /// yields the hook itself, once.
     /// </summary>
     class Hook : IEnumerable
     {
@@ -55,7 +54,7 @@ namespace EvveLix
 
         public IEnumerator GetEnumerator()
         {
-            return ((IEnumerable)this).GetEnumerator();
+            return new Hook[] { this }.GetEnumerator();
         }
 
         #endregion

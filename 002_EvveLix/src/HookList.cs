@@ -92,6 +92,7 @@ namespace EvveLix
                 subKey.SetValue("HookType", 0.ToString());
                 subKey.SetValue("ObjectName", String.Empty);
                 subKey.SetValue("Parameter", 0.ToString());
+                subKey.Close();
             }
             hookKey.Close();
         }
@@ -121,10 +122,12 @@ namespace EvveLix
         {
             int hookIndex;
             // Guarded by HookCount so removing from an empty list does nothing. Matching is by
-            // ObjectName and Caption, not by HookType.
+            // ObjectName and Caption, not by HookType; a hook that matches none is not removed.
             if(this.HookCount > 0)
             {
                 hookIndex = this.FindIndex(hook => hook.ObjectName == h.ObjectName && hook.Caption == h.Caption);
+                if (hookIndex < 0)
+                    return;
                 this.HookCount--;
                 this.RemoveAt(hookIndex);
                 // After the removal, the following hooks move down one place, so their numbers are

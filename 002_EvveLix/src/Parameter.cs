@@ -14,8 +14,8 @@ namespace EvveLix
     }
 
     /// <summary>
-    /// Holds one command-line switch in the form /SwitchName:Option. Enumerating it recurses in the
-    /// same way as Hook.
+    /// Holds one command-line switch in the form /SwitchName:Option. Enumerating it yields the
+    /// parameter itself, once, as Hook does.
     /// </summary>
     class Parameter : IEnumerable
     {
@@ -102,9 +102,9 @@ namespace EvveLix
             if (UserEnteredParameter.ToUpper().StartsWith("/GETDB"))
                 _parameterType = PARAMETER_TYPE.DBInfoRead;
 
-            //If we have a : then we have a switch AND an option with it
+            //If we have a : then we have a switch AND an option with it; the option is all after the first :
             _parameterName = UserEnteredParameter.Contains(":") ? UserEnteredParameter.Substring(0, UserEnteredParameter.IndexOf(":")).Replace(":", "").ToUpper() : UserEnteredParameter;
-            _parameterOption = UserEnteredParameter.Contains(":") ? UserEnteredParameter.Substring(UserEnteredParameter.IndexOf(":")).Replace(":", "") : String.Empty;
+            _parameterOption = UserEnteredParameter.Contains(":") ? UserEnteredParameter.Substring(UserEnteredParameter.IndexOf(":") + 1) : String.Empty;
 
         }
 
@@ -112,7 +112,7 @@ namespace EvveLix
 
         public System.Collections.IEnumerator GetEnumerator()
         {
-            return ((IEnumerable)this).GetEnumerator();
+            return new Parameter[] { this }.GetEnumerator();
         }
 
         #endregion

@@ -46,9 +46,8 @@ namespace EvveLix
 
         public Boolean ContainsValidHookDelete
         {
-            // An exact comparison works here because ParameterName is already upper-cased whenever
-            // a colon is present.
-            get { return (this.Exists(p => p.ParameterName == "/DELETEHOOK")); }
+            // ParameterName is upper-cased only when a colon is present, so it is compared upper-cased.
+            get { return (this.Exists(p => p.ParameterName.ToUpper() == "/DELETEHOOK")); }
         }
 
         public ParameterList()
@@ -145,9 +144,8 @@ namespace EvveLix
         }
 
         /// <summary>
-        /// Clears the matching flag only when a same-named entry exists. base.Remove then compares
-        /// by reference, so passing a different instance with the same name clears the flag but
-        /// leaves the entry in the list.
+        /// Clears the matching flag only when a same-named entry exists, and removes that entry,
+        /// whichever instance with the same name is passed.
         /// </summary>
         new public void Remove(Parameter p)
         {
@@ -195,7 +193,7 @@ namespace EvveLix
                         _containsDBReadPort = false;
                         break;
                 }
-                base.Remove(p);
+                base.RemoveAll(param => param.ParameterName.ToUpper() == p.ParameterName.ToUpper());
             }
         }
     }

@@ -53,9 +53,9 @@ namespace EvveLix
                     return;
                 }
             }
-            // The app name comes only from the first argument's text after '@', e.g.
-            // "/DBTYPESTORE@MyApp" gives "MyApp".
-            String[] argsStrings = args[0].Split(new char[] { '@' });
+            // The app name is the DBType argument's text after '@', wherever that argument stands,
+            // e.g. "/DBTYPESTORE@MyApp" gives "MyApp".
+            String[] argsStrings = (args.FirstOrDefault(arg => arg.ToUpper().StartsWith("/DBTYPE")) ?? String.Empty).Split(new char[] { '@' });
             if (argsStrings.Length > 1)
                 //parse app name out of the args
                 appName = argsStrings[1];
@@ -80,19 +80,21 @@ namespace EvveLix
                 }
             }
             // A DBType given with no complete set or any get is an error. This waits for a key
-            // press, which blocks an unattended run.
+            // press at a console, but not when the input is redirected.
             if (!(_paramList.ContainsValidDBAdd || _paramList.ContainsValidDBRead) && _dbType != DB_TYPE.None)
             {
                 Environment.ExitCode = (int)EXIT_STATUS.DBError;
                 Console.WriteLine("Setting DB info requires server, name, user, and password parameters.");
-                Console.ReadKey();
+                if (!Console.IsInputRedirected)
+                    Console.ReadKey();
                 return;
             }
             //Delete
             if (_paramList.ContainsValidHookDelete)
                 deleteHook();
-            //Everything should have worke alright
-            Environment.ExitCode = (Int32)EXIT_STATUS.Sucess;
+            //Everything should have worke alright, unless a DB step set its error
+            if (Environment.ExitCode != (Int32)EXIT_STATUS.DBError)
+                Environment.ExitCode = (Int32)EXIT_STATUS.Sucess;
         }
 
         private static Boolean parseArgs(String[] args)
@@ -127,8 +129,9 @@ namespace EvveLix
         {
             String[] checkForApp = p.Split(new char[] { '@' });
             
-            // Provide backwards compatibilty in case we get a param without an app name
-            if (checkForApp.Length < 2)
+            // Provide backwards compatibilty in case we get a param without an app name; a DBType
+            // switch without one is still recorded below
+            if (checkForApp.Length < 2 && !checkForApp[0].ToUpper().StartsWith("/DBTYPE"))
                 return true;
             if (checkForApp[0].ToUpper() == "/DBTYPEHQ" && _dbType == DB_TYPE.None)
             {
@@ -142,7 +145,7 @@ namespace EvveLix
             }
             // A second DBTYPE switch after one is already set makes this return false, so that
             // argument is silently left out.
-            if (checkForApp[0].ToUpper() == "/DBTYPEHQ" || p.ToUpper() == "/DBTYPESTORE")
+            if (checkForApp[0].ToUpper() == "/DBTYPEHQ" || checkForApp[0].ToUpper() == "/DBTYPESTORE")
             {
                 //If we get here, but DBType is set, thats bad, bad thing
                 if (_dbType != DB_TYPE.None)
@@ -164,7 +167,7 @@ namespace EvveLix
 
                 RMSDatabase.SetProgramName(progamName);
                 // Nothing is printed and the exit code is DBError when the chosen database is not
-                // configured. Main later overwrites that code with Sucess.
+                // configured.
                 if(_dbType == DB_TYPE.Store && !RMSDatabase.StoreConfigured)
                 {
                     Environment.ExitCode = (Int32)EXIT_STATUS.DBError;
@@ -228,9 +231,14 @@ namespace EvveLix
             eArgs.Password = getDBInfoFromParams(DB_INFO.Password);
             eArgs.Server = getDBInfoFromParams(DB_INFO.ServerName);
             eArgs.User = getDBInfoFromParams(DB_INFO.UserName);
-            // Without /SETDBPORT the port defaults to "1433". A port that is not numeric makes
-            // Parse throw.
-            eArgs.Port = Int32.Parse(getDBInfoFromParams(DB_INFO.Port));
+            // Without /SETDBPORT the port defaults to "1433". A port that is not numeric is a DB
+            // error and nothing is set.
+            if (!Int32.TryParse(getDBInfoFromParams(DB_INFO.Port), out eArgs.Port))
+            {
+                Environment.ExitCode = (Int32)EXIT_STATUS.DBError;
+                Console.WriteLine("The DB port must be a number.");
+                return;
+            }
 
             RMSDatabase.SetProgramName(programName);
             if (_dbType == DB_TYPE.Store)
