@@ -29,7 +29,7 @@ public class GatewayFixture : IDisposable
     {
         if (File.Exists(Installed)) saved = File.ReadAllText(Installed);
         Directory.CreateDirectory(Path.GetDirectoryName(Installed));
-        File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../001_VelraTec/src/LORDENIX/Payments/Configuration/RMS_Payments_Block_SDK.xml"), Installed, true);
+        File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../VelraTec/src/LORDENIX/Payments/Configuration/RMS_Payments_Block_SDK.xml"), Installed, true);
         var port = FreePort();
         standIn = new StandIn(port);
         // The shipped URLs, moved to the stand-in's port.
