@@ -7,65 +7,32 @@ namespace VelraTec.Activities.Support.DTO.Eft.CardConnect.Response
     /// </summary>
     public partial class AuthorizationTenderResponse
     {
-        private string AuthCardAccountNumberSource1() => AuthCardResponse.Token;
-        private string AuthCardAccountNumberSource2() => AuthorizationResponse?.AccountNumber;
-        private string AuthCardAccountNumberSource3() => AuthorizationResponse?.Token;
-        private string AuthCardAccountNumberSource4() => InquireResponse?.Account;
-        private string AuthCardAccountNumberSource5() => InquireResponse?.Token;
+        private string AuthCardToken() => AuthCardResponse.Token;
+        private string ReadCardToken() => ReadCardResponse.Token;
+        private string ReadManualToken() => ReadManualResponse.Token;
+        private string AuthCardTokenIfHeld() => AuthCardResponse?.Token;
 
-        private string ReadCardAccountNumberSource1() => ReadCardResponse.Token;
-        private string ReadCardAccountNumberSource2() => AuthorizationResponse?.AccountNumber;
-        private string ReadCardAccountNumberSource3() => AuthorizationResponse?.Token;
-        private string ReadCardAccountNumberSource4() => InquireResponse?.Account;
-        private string ReadCardAccountNumberSource5() => InquireResponse?.Token;
-        private string ReadCardAccountNumberSource6() => AuthCardResponse?.Token;
+        private string AuthorizationAccountNumber() => AuthorizationResponse?.AccountNumber;
+        private string AuthorizationToken() => AuthorizationResponse?.Token;
+        private string InquireAccount() => InquireResponse?.Account;
+        private string InquireToken() => InquireResponse?.Token;
 
-        private string ReadManualAccountNumberSource1() => ReadManualResponse.Token;
-        private string ReadManualAccountNumberSource2() => AuthorizationResponse?.AccountNumber;
-        private string ReadManualAccountNumberSource3() => InquireResponse?.Account;
+        private string BinLow() => BinResponse?.BinLow;
+        private string BinHigh() => BinResponse?.BinHigh;
+        private string AuthorizationBin() => FirstSix(AuthorizationResponse?.AccountNumber);
 
-        private string AuthCardTokenSource1() => AuthCardResponse.Token;
-        private string AuthCardTokenSource2() => AuthorizationResponse?.Token;
-        private string AuthCardTokenSource3() => InquireResponse?.Token;
-        private string AuthCardTokenSource4() => AuthorizationResponse?.AccountNumber;
-        private string AuthCardTokenSource5() => InquireResponse?.Account;
+        private string AuthCardLastFour() => LastFour(AuthCardResponse.Token);
+        private string ReadCardLastFour() => LastFour(ReadCardResponse.Token);
+        private string ReadManualLastFour() => LastFour(ReadManualResponse.Token);
+        private string InquireLastFour() => InquireResponse?.AccountLastFour;
+        private string AuthorizationAccountNumberLastFour() => LastFour(AuthorizationResponse?.AccountNumber);
+        private string AuthorizationTokenLastFour() => LastFour(AuthorizationResponse?.Token);
+        private string InquireTokenLastFour() => LastFour(InquireResponse?.Token);
 
-        private string ReadCardTokenSource1() => ReadCardResponse.Token;
-        private string ReadCardTokenSource2() => AuthorizationResponse?.Token;
-        private string ReadCardTokenSource3() => InquireResponse?.Token;
-        private string ReadCardTokenSource4() => AuthCardResponse?.Token;
-
-        private string ReadManualTokenSource1() => ReadManualResponse.Token;
-        private string ReadManualTokenSource2() => AuthorizationResponse?.Token;
-        private string ReadManualTokenSource3() => InquireResponse?.Token;
-        private string ReadManualTokenSource4() => AuthorizationResponse?.AccountNumber;
-        private string ReadManualTokenSource5() => InquireResponse?.Account;
-
-        private string AuthCardBinSource1() => BinResponse?.BinLow;
-        private string AuthCardBinSource2() => BinResponse?.BinHigh;
-        private string AuthCardBinSource3() => FirstSix(AuthorizationResponse?.AccountNumber);
-
-        private string ReadCardBinSource1() => BinResponse?.BinLow;
-        private string ReadCardBinSource2() => BinResponse?.BinHigh;
-
-        private string InquireBinSource1() => BinResponse?.BinLow;
-        private string InquireBinSource2() => BinResponse?.BinHigh;
-
-        private string AuthCardLastFourSource1() => LastFour(AuthCardResponse.Token);
-        private string AuthCardLastFourSource2() => InquireResponse?.AccountLastFour;
-        private string AuthCardLastFourSource3() => LastFour(AuthorizationResponse?.AccountNumber);
-        private string AuthCardLastFourSource4() => LastFour(AuthorizationResponse?.Token);
-        private string AuthCardLastFourSource5() => LastFour(InquireResponse?.Token);
-
-        private string ReadCardLastFourSource1() => LastFour(ReadCardResponse.Token);
-        private string ReadCardLastFourSource2() => InquireResponse?.AccountLastFour;
-
-        private string ReadManualLastFourSource() => LastFour(ReadManualResponse.Token);
-
-        private string AuthCardExpirySource() => AuthCardResponse.Expiry;
-        private string ReadCardExpirySource() => ReadCardResponse.Expiry;
-        private string ReadManualExpirySource() => ReadManualResponse.Expiry;
-        private string InquireExpirySource() => InquireResponse.Expiry;
+        private string AuthCardExpiry() => AuthCardResponse.Expiry;
+        private string ReadCardExpiry() => ReadCardResponse.Expiry;
+        private string ReadManualExpiry() => ReadManualResponse.Expiry;
+        private string InquireExpiry() => InquireResponse.Expiry;
 
         // A card number starts with its BIN; it and its token end with its last four. A shorter
         // value is no source.

@@ -134,27 +134,27 @@ namespace VelraTec.Activities.Support.DTO.Eft.CardConnect.Response
                 if (this.AuthCardResponseIsDefined)
                 {
                     return GetFirstValue(
-                        AuthCardAccountNumberSource1,
-                        AuthCardAccountNumberSource2,
-                        AuthCardAccountNumberSource3,
-                        AuthCardAccountNumberSource4,
-                        AuthCardAccountNumberSource5);
+                        AuthCardToken,
+                        AuthorizationAccountNumber,
+                        AuthorizationToken,
+                        InquireAccount,
+                        InquireToken);
                 } else if(this.ReadCardResponseIsDefined)
                 {
                     return GetFirstValue(
-                        ReadCardAccountNumberSource1,
-                        ReadCardAccountNumberSource2,
-                        ReadCardAccountNumberSource3,
-                        ReadCardAccountNumberSource4,
-                        ReadCardAccountNumberSource5,
-                        ReadCardAccountNumberSource6
+                        ReadCardToken,
+                        AuthorizationAccountNumber,
+                        AuthorizationToken,
+                        InquireAccount,
+                        InquireToken,
+                        AuthCardTokenIfHeld
                         );
                 } else if(this.ReadManualResponseIsDefined)
                 {
                     return GetFirstValue(
-                        ReadManualAccountNumberSource1,
-                        ReadManualAccountNumberSource2,
-                        ReadManualAccountNumberSource3
+                        ReadManualToken,
+                        AuthorizationAccountNumber,
+                        InquireAccount
                         );
                 } else
                 {
@@ -285,27 +285,27 @@ namespace VelraTec.Activities.Support.DTO.Eft.CardConnect.Response
                 if (this.AuthCardResponseIsDefined)
                 {
                     return GetFirstValue(
-                        AuthCardTokenSource1,
-                        AuthCardTokenSource2,
-                        AuthCardTokenSource3,
-                        AuthCardTokenSource4,
-                        AuthCardTokenSource5);
+                        AuthCardToken,
+                        AuthorizationToken,
+                        InquireToken,
+                        AuthorizationAccountNumber,
+                        InquireAccount);
                 } 
                 else if(this.ReadCardResponseIsDefined)
                 {
                     return GetFirstValue(
-                        ReadCardTokenSource1,
-                        ReadCardTokenSource2,
-                        ReadCardTokenSource3,
-                        ReadCardTokenSource4);
+                        ReadCardToken,
+                        AuthorizationToken,
+                        InquireToken,
+                        AuthCardTokenIfHeld);
                 } else if(this.ReadManualResponseIsDefined)
                 {
                     return GetFirstValue(
-                        ReadManualTokenSource1,
-                        ReadManualTokenSource2,
-                        ReadManualTokenSource3,
-                        ReadManualTokenSource4,
-                        ReadManualTokenSource5);
+                        ReadManualToken,
+                        AuthorizationToken,
+                        InquireToken,
+                        AuthorizationAccountNumber,
+                        InquireAccount);
                 } else
                 {
                     return string.Empty;
@@ -320,15 +320,15 @@ namespace VelraTec.Activities.Support.DTO.Eft.CardConnect.Response
                 if (this.AuthCardResponseIsDefined)
                 {
                     return GetFirstValue(
-                        AuthCardBinSource1,
-                        AuthCardBinSource2,
-                        AuthCardBinSource3
+                        BinLow,
+                        BinHigh,
+                        AuthorizationBin
                         );
                 } else if(this.ReadCardResponseIsDefined)
                 {
                    return GetFirstValue(
-                        ReadCardBinSource1,
-                        ReadCardBinSource2
+                        BinLow,
+                        BinHigh
                         );
                 } else if(this.ReadManualResponseIsDefined)
                 {
@@ -338,8 +338,8 @@ namespace VelraTec.Activities.Support.DTO.Eft.CardConnect.Response
                 } else if(this.InquireResponseIsDefined)
                 {
                     return GetFirstValue(
-                        InquireBinSource1,
-                        InquireBinSource2
+                        BinLow,
+                        BinHigh
                         );
                 } else
                 {
@@ -355,20 +355,20 @@ namespace VelraTec.Activities.Support.DTO.Eft.CardConnect.Response
                 if (this.AuthCardResponseIsDefined)
                 {
                     return GetFirstValue(
-                        AuthCardLastFourSource1,
-                        AuthCardLastFourSource2,
-                        AuthCardLastFourSource3,
-                        AuthCardLastFourSource4,
-                        AuthCardLastFourSource5);
+                        AuthCardLastFour,
+                        InquireLastFour,
+                        AuthorizationAccountNumberLastFour,
+                        AuthorizationTokenLastFour,
+                        InquireTokenLastFour);
                 } else if(this.ReadCardResponseIsDefined)
                 {
                     return GetFirstValue(
-                        ReadCardLastFourSource1,
-                        ReadCardLastFourSource2);
+                        ReadCardLastFour,
+                        InquireLastFour);
                 } else if(this.ReadManualResponseIsDefined)
                 {
                     return GetFirstValue(
-                        ReadManualLastFourSource
+                        ReadManualLastFour
                         );
                 } else
                 {
@@ -400,22 +400,22 @@ namespace VelraTec.Activities.Support.DTO.Eft.CardConnect.Response
                 if(this.AuthCardResponseIsDefined)
                 {
                     return ExpiryPart(GetFirstValue(
-                        AuthCardExpirySource
+                        AuthCardExpiry
                         ), 0);
                 } else if(this.ReadCardResponseIsDefined)
                 {
                     return ExpiryPart(GetFirstValue(
-                        ReadCardExpirySource
+                        ReadCardExpiry
                         ), 0);
                 } else if(this.ReadManualResponseIsDefined)
                 {
                     return ExpiryPart(GetFirstValue(
-                        ReadManualExpirySource
+                        ReadManualExpiry
                         ), 0);
                 } else if(this.InquireResponseIsDefined)
                 {
                     return ExpiryPart(GetFirstValue(
-                        InquireExpirySource
+                        InquireExpiry
                         ), 0);
                 } else
                 {
@@ -431,23 +431,23 @@ namespace VelraTec.Activities.Support.DTO.Eft.CardConnect.Response
                 if(this.AuthCardResponseIsDefined)
                 {
                     return ExpiryPart(GetFirstValue(
-                        AuthCardExpirySource
+                        AuthCardExpiry
                         ), 2);
                 } else if (this.ReadCardResponseIsDefined)
                 {
                     return ExpiryPart(GetFirstValue(
-                        ReadCardExpirySource
+                        ReadCardExpiry
                         ), 2);
                 }
                 else if (this.ReadManualResponseIsDefined)
                 {
                     return ExpiryPart(GetFirstValue(
-                        ReadManualExpirySource
+                        ReadManualExpiry
                         ), 2);
                 } else if(this.InquireResponseIsDefined)
                 {
                     return ExpiryPart(GetFirstValue(
-                        InquireExpirySource
+                        InquireExpiry
                         ), 2);
                 } else
                 {
