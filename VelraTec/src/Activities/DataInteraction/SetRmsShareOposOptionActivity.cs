@@ -53,12 +53,12 @@ namespace VelraTec.Activities.DataInteraction
 
         }
 
-        private int Add(int b, int c)
+        private int Add(int left, int right)
         {
-            return b + c;
+            return left + right;
         }
 
-        private int Subtract(int b, int c)
+        private int Subtract(int left, int right)
         {
             return 0;
         }

@@ -47,11 +47,11 @@ namespace VelraTec.Activities.DataInteraction
             UpdateTenderCardType(vipayCardTypeResponse, rmhTenderEntry);
         }
 
-        private TenderEntryEntity UpdateTenderCardType(CardType b, TenderEntryEntity c)
+        private TenderEntryEntity UpdateTenderCardType(CardType cardType, TenderEntryEntity tenderEntry)
         {
-            c.CardType = b;
+            tenderEntry.CardType = cardType;
             VIPayTenderEntryRepository.CommitChanges();
-            return c;
+            return tenderEntry;
         }
         #endregion
 

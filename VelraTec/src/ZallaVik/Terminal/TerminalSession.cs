@@ -29,53 +29,53 @@ namespace ZallaVik.Terminal
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static TResult ExecuteWithConnection<TResult>(MerchantProperties b, bool c, Func<TResult> e)
+		internal static TResult ExecuteWithConnection<TResult>(MerchantProperties merchantProperties, bool c, Func<TResult> function)
 		{
 			// Connect runs only when IsEnabled() differs from c; IsEnabled always returns true, so
 			// that means only when c is false.
 			if (IsEnabled() != c)
 			{
-				Connect(b);
+				Connect(merchantProperties);
 			}
-			TResult val = e();
-			// Runs after e whether or not Connect ran; if e throws, this call is skipped and the
-			// exception propagates.
-			EnsureDisconnected(b);
-			return val;
+			TResult result = function();
+			// Runs after function whether or not Connect ran; if function throws, this call is
+			// skipped and the exception propagates.
+			EnsureDisconnected(merchantProperties);
+			return result;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private static ConnectResponse Connect(MerchantProperties b)
+		private static ConnectResponse Connect(MerchantProperties merchantProperties)
 		{
 			return null;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private static ConnectResponse EnsureDisconnected(MerchantProperties b)
+		private static ConnectResponse EnsureDisconnected(MerchantProperties merchantProperties)
 		{
 			return null;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private static PingResponse Ping(MerchantProperties b)
+		private static PingResponse Ping(MerchantProperties merchantProperties)
 		{
 			return null;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static DisconnectResponse Disconnect(MerchantProperties b)
+		public static DisconnectResponse Disconnect(MerchantProperties merchantProperties)
 		{
 			return null;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private static TResponse SendRequest<TRequest, TResponse>(TRequest request, MerchantProperties b) where TRequest : VelraTec.Activities.Support.DTO.Eft.CardConnect.Request.BaseBoltRequest where TResponse : VelraTec.Activities.Support.DTO.Eft.CardConnect.Response.BaseBoltResponse, new()
+		private static TResponse SendRequest<TRequest, TResponse>(TRequest request, MerchantProperties merchantProperties) where TRequest : VelraTec.Activities.Support.DTO.Eft.CardConnect.Request.BaseBoltRequest where TResponse : VelraTec.Activities.Support.DTO.Eft.CardConnect.Response.BaseBoltResponse, new()
 		{
 			return null;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private static string GetErrorMessage(ConnectResponse b)
+		private static string GetErrorMessage(ConnectResponse response)
 		{
 			return null;
 		}
