@@ -8,12 +8,12 @@ namespace VelraTec.Configuration
         public static APIKeyConfiguration Instance => instance ?? (instance = new APIKeyConfiguration());
         #region ApiKeys and URLs
         /// <summary>
-        /// Each read asks setProductionStatus again, so all three values always come from the same
+        /// Each read asks isProduction again, so all three values always come from the same
         /// environment.
         /// </summary>
-        public string APIKey { get { return setProductionStatus() ? APIKeyConfigurationProduction.Instance.APIKey : APIKeyConfigurationSandbox.Instance.APIKey; } }
-        public string CardConnectURL { get { return setProductionStatus() ? APIKeyConfigurationProduction.Instance.CardConnectURL : APIKeyConfigurationSandbox.Instance.CardConnectURL; } }
-        public string BoltCardPointeURL { get { return setProductionStatus() ? APIKeyConfigurationProduction.Instance.BoltCardPointeURL : APIKeyConfigurationSandbox.Instance.BoltCardPointeURL; } }
+        public string APIKey { get { return isProduction() ? APIKeyConfigurationProduction.Instance.APIKey : APIKeyConfigurationSandbox.Instance.APIKey; } }
+        public string CardConnectURL { get { return isProduction() ? APIKeyConfigurationProduction.Instance.CardConnectURL : APIKeyConfigurationSandbox.Instance.CardConnectURL; } }
+        public string BoltCardPointeURL { get { return isProduction() ? APIKeyConfigurationProduction.Instance.BoltCardPointeURL : APIKeyConfigurationSandbox.Instance.BoltCardPointeURL; } }
         #endregion
 
         #region Trigger environment
@@ -21,7 +21,7 @@ namespace VelraTec.Configuration
         /// Chooses production when true and sandbox when false; it always returns true, so
         /// production is used.
         /// </summary>
-        private bool setProductionStatus()
+        private bool isProduction()
         {
             return true;
         }
