@@ -99,14 +99,10 @@ namespace EvveLix
 
         private RegistryKey getHookKey()
         {
-            RegistryKey subKey = null;
-            
             String hookPath = Is64BitProcess ? _64bitHookPath : _32bitHookPath;
 
             // Opened writable, because saveHooks writes through the same key.
-            subKey = Registry.LocalMachine.OpenSubKey(hookPath, true);
-            
-            return subKey;
+            return Registry.LocalMachine.OpenSubKey(hookPath, true);
         }
 
         new internal void Clear()

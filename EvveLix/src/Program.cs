@@ -364,7 +364,7 @@ namespace EvveLix
                     case "/SETHOOKTYPE":
                         // The type must be an integer. A value outside 0 to 15 is cast without any
                         // check.
-                        h.HookType = (Hook.HookTypeEnum)Int32.Parse(p.ParameterOption.ToString());
+                        h.HookType = (Hook.HookTypeEnum)Int32.Parse(p.ParameterOption);
                         break;
                     case "/SETHOOKOBJECTNAME":
                         h.ObjectName = p.ParameterOption;

@@ -97,11 +97,9 @@ namespace VelraTec.Activities.BoltInteraction
                 client.DefaultRequestHeaders.Add("Accept", "application/json");
 
                 //Request and Wait for a Response
-                U returnResponse;
                 var response = await client.PostAsync("", content).ConfigureAwait(false);
                 var responseJson = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
-                returnResponse = JsonConvert.DeserializeObject<U>(responseJson);  
-                return returnResponse;
+                return JsonConvert.DeserializeObject<U>(responseJson);
             }
         }
     }

@@ -34,11 +34,9 @@ namespace VelraTec.Activities.Configuration
         /// </exception>
         public void Execute()
         {
-            // data layer declarations
-            var customButtonsRepository = CustomButtonsRepository;
             // The entity is created before validation. A null property throws before Add, so
             // neither Add nor the commit runs.
-            CustomButtonEntity customButton = customButtonsRepository.GenerateNew();
+            CustomButtonEntity customButton = CustomButtonsRepository.GenerateNew();
 
             // normalize the input values
             Caption = Caption?.Trim() ?? throw new ArgumentNullException(nameof(Caption));
@@ -54,7 +52,7 @@ namespace VelraTec.Activities.Configuration
 
             // The button is added with the trimmed values, so any later lookup by command must
             // compare trimmed text.
-            customButtonsRepository.Add(customButton);
+            CustomButtonsRepository.Add(customButton);
 
             // we're not in a transaction so save right-away
             LordeNixContextProvider.Instance.CommitChanges();

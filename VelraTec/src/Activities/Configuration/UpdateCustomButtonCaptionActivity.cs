@@ -27,16 +27,13 @@ namespace VelraTec.Activities.Configuration
         /// </summary>
         public void Execute()
         {
-            // persistence layer declarations
-            var customButtonsRepository = CustomButtonsRepository;
-
             // the command identifies the custom button
             Command = Command?.Trim() ?? throw new ArgumentNullException(nameof(Command));
 
             // This matches the trimmed command exactly, so a stored command with surrounding
             // spaces will not match. More than one match makes SingleOrDefault throw, and so does
             // no match. A null NewCaption is only detected after this lookup.
-            var customButton = customButtonsRepository.Find(cb => cb.Command == Command).SingleOrDefault()
+            var customButton = CustomButtonsRepository.Find(cb => cb.Command == Command).SingleOrDefault()
                 ?? throw new InvalidOperationException($"No custom button has the command '{Command}'.");
 
             // trim the new caption

@@ -21,9 +21,6 @@ namespace VelraTec.Activities.DataInteraction
         /// </summary>
         public void Execute()
         {
-            // payment repository
-            var paymentsRepository = VIPayPaymentRepository;
-
             // VIPay payment reference
             var paymentEntity = Transaction.VelraTecPaymentEntity();
 
