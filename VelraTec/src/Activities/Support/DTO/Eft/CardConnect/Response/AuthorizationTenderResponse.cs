@@ -255,7 +255,7 @@ namespace VelraTec.Activities.Support.DTO.Eft.CardConnect.Response
             {
                 // The ordinal comparison is case sensitive, so a status of "a" or "A " counts as
                 // not approved.
-                return AuthorizationResponseIsDefined && AuthorizationResponse.ResponseStatus == "A";
+                return AuthorizationResponseIsDefined && AuthorizationResponse.ResponseStatus == Constants.ResponseStatus.Accepted;
             }
         }
 
