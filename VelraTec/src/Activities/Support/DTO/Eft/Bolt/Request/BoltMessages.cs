@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using Newtonsoft.Json;
 using VelraTec.Activities.Support.DTO.Eft.Bolt.Request;
 using VelraTec.Activities.Support.DTO.Eft.Bolt.Response;
 using VelraTec.Activities.Support.DTO.Eft.CardConnect.Request;
@@ -7,10 +9,10 @@ namespace VelraTec.Activities.Support.DTO.Eft.Bolt.Request
 {
     public class ReadInputRequest : BaseBoltRequest
     {
-        [Newtonsoft.Json.JsonProperty("prompt")]
+        [JsonProperty("prompt")]
         public string Prompt { get; set; }
 
-        [Newtonsoft.Json.JsonProperty("format")]
+        [JsonProperty("format")]
         public string Format { get; set; }
 
         public ReadInputRequest(string actionVerb) : base(actionVerb)
@@ -24,13 +26,13 @@ namespace VelraTec.Activities.Support.DTO.Eft.Bolt.Request
     /// </summary>
     public class ReadManualRequest : BaseBoltRequest
     {
-        [Newtonsoft.Json.JsonProperty("includeSignature")]
+        [JsonProperty("includeSignature")]
         public bool IncludeSignature { get; set; } = true;
 
-        [Newtonsoft.Json.JsonProperty("includeExpirationDate")]
+        [JsonProperty("includeExpirationDate")]
         public bool IncludeExpirationDate { get; set; } = true;
 
-        [Newtonsoft.Json.JsonProperty("beep")]
+        [JsonProperty("beep")]
         public bool Beep { get; set; } = true;
 
         public ReadManualRequest(string actionVerb) : base(actionVerb)
@@ -40,13 +42,13 @@ namespace VelraTec.Activities.Support.DTO.Eft.Bolt.Request
 
     public class ReadSignatureRequest : BaseBoltRequest
     {
-        [Newtonsoft.Json.JsonProperty("prompt")]
+        [JsonProperty("prompt")]
         public string Prompt { get; set; }
 
         /// <summary>
         /// Asks for a gzipped signature unless set to false.
         /// </summary>
-        [Newtonsoft.Json.JsonProperty("gzipSignature")]
+        [JsonProperty("gzipSignature")]
         public bool GzipSignature { get; set; } = true;
 
         public ReadSignatureRequest(string actionVerb) : base(actionVerb)
@@ -59,52 +61,52 @@ namespace VelraTec.Activities.Support.DTO.Eft.Bolt.Response
 {
     public class AuthCardResponse : BaseErrorResponse
     {
-        [Newtonsoft.Json.JsonProperty("token")]
+        [JsonProperty("token")]
         public string Token { get; set; }
 
-        [Newtonsoft.Json.JsonProperty("expiry")]
+        [JsonProperty("expiry")]
         public string Expiry { get; set; }
 
-        [Newtonsoft.Json.JsonProperty("signature")]
+        [JsonProperty("signature")]
         public string Signature { get; set; }
 
-        [Newtonsoft.Json.JsonProperty("name")]
+        [JsonProperty("name")]
         public string Name { get; set; }
 
-        [Newtonsoft.Json.JsonProperty("batchid")]
+        [JsonProperty("batchid")]
         public string BatchId { get; set; }
 
-        [Newtonsoft.Json.JsonProperty("retref")]
+        [JsonProperty("retref")]
         public string RetrievalReferenceNumber { get; set; }
 
-        [Newtonsoft.Json.JsonProperty("avsresp")]
+        [JsonProperty("avsresp")]
         public string AvsResponse { get; set; }
 
-        [Newtonsoft.Json.JsonProperty("respproc")]
+        [JsonProperty("respproc")]
         public string ResponseProcessor { get; set; }
 
-        [Newtonsoft.Json.JsonProperty("amount")]
+        [JsonProperty("amount")]
         public string AuthorizedAmount { get; set; }
 
-        [Newtonsoft.Json.JsonProperty("resptext")]
+        [JsonProperty("resptext")]
         public string ResponseText { get; set; }
 
-        [Newtonsoft.Json.JsonProperty("authcode")]
+        [JsonProperty("authcode")]
         public string AuthCode { get; set; }
 
-        [Newtonsoft.Json.JsonProperty("respcode")]
+        [JsonProperty("respcode")]
         public string ResponseCode { get; set; }
 
-        [Newtonsoft.Json.JsonProperty("merchantid")]
+        [JsonProperty("merchantid")]
         public string MerchantId { get; set; }
 
-        [Newtonsoft.Json.JsonProperty("cvvresp")]
+        [JsonProperty("cvvresp")]
         public string CVVResponse { get; set; }
 
-        [Newtonsoft.Json.JsonProperty("respstat")]
+        [JsonProperty("respstat")]
         public string ResponseStatus { get; set; }
 
-        [Newtonsoft.Json.JsonProperty("emvTagData")]
+        [JsonProperty("emvTagData")]
         public string RawEmvData { get; set; }
 
         public bool IsDebit { get; set; }
@@ -112,10 +114,10 @@ namespace VelraTec.Activities.Support.DTO.Eft.Bolt.Response
         /// <summary>
         /// Ignored by JSON: the tags arrive as the JSON text of RawEmvData, which Emv reads on first use.
         /// </summary>
-        [Newtonsoft.Json.JsonIgnore]
-        private Support.DTO.Eft.CardConnect.Response.EMVData emvData;
+        [JsonIgnore]
+        private EMVData emvData;
 
-        public Support.DTO.Eft.CardConnect.Response.EMVData Emv => emvData ?? (emvData = RawEmvData == null ? null : Newtonsoft.Json.JsonConvert.DeserializeObject<Support.DTO.Eft.CardConnect.Response.EMVData>(RawEmvData));
+        public EMVData Emv => emvData ?? (emvData = RawEmvData == null ? null : JsonConvert.DeserializeObject<EMVData>(RawEmvData));
     }
 
     /// <summary>
@@ -123,28 +125,28 @@ namespace VelraTec.Activities.Support.DTO.Eft.Bolt.Response
     /// </summary>
     public abstract class BaseResponse
     {
-        [Newtonsoft.Json.JsonIgnore]
+        [JsonIgnore]
         internal bool IsSuccessStatusCode { get; set; }
 
-        [Newtonsoft.Json.JsonIgnore]
-        internal System.Collections.Generic.ICollection<System.Collections.Generic.KeyValuePair<string, string>> ContentHeaders { get; set; }
+        [JsonIgnore]
+        internal ICollection<KeyValuePair<string, string>> ContentHeaders { get; set; }
     }
 
     public class ConnectResponse : BaseBoltResponse
     {
-        [Newtonsoft.Json.JsonProperty("errorCode")]
+        [JsonProperty("errorCode")]
         public int ErrorCode { get; set; }
 
-        [Newtonsoft.Json.JsonProperty("errorMessage")]
+        [JsonProperty("errorMessage")]
         public override string ErrorMessage { get; set; }
     }
 
     public class DisconnectResponse : BaseBoltResponse
     {
-        [Newtonsoft.Json.JsonProperty("errorCode")]
+        [JsonProperty("errorCode")]
         public int ErrorCode { get; set; }
 
-        [Newtonsoft.Json.JsonProperty("errorMessage")]
+        [JsonProperty("errorMessage")]
         public override string ErrorMessage { get; set; }
     }
 
@@ -152,17 +154,17 @@ namespace VelraTec.Activities.Support.DTO.Eft.Bolt.Response
 
     public class ListTerminalResponse : BaseBoltResponse
     {
-        [Newtonsoft.Json.JsonProperty("terminals")]
-        public System.Collections.Generic.List<string> Terminals { get; set; }
+        [JsonProperty("terminals")]
+        public List<string> Terminals { get; set; }
     }
 
 
     public class PingResponse : BaseBoltResponse
     {
-        [Newtonsoft.Json.JsonProperty("errorCode")]
+        [JsonProperty("errorCode")]
         public int ErrorCode { get; set; }
 
-        [Newtonsoft.Json.JsonProperty("errorMessage")]
+        [JsonProperty("errorMessage")]
         public override string ErrorMessage { get; set; }
     }
 }
@@ -174,24 +176,24 @@ namespace VelraTec.Activities.Support.DTO.Eft.CardConnect.Response
     /// </summary>
     public abstract class BaseWebResponse
     {
-        [Newtonsoft.Json.JsonIgnore]
+        [JsonIgnore]
         public bool IsSuccessStatusCode { get; set; }
 
         /// <summary>
         /// Set by the interaction, not read from the body: the text of a failure that kept the
         /// reply from arriving or being read, and whether the reply's DidError header said True.
         /// </summary>
-        [Newtonsoft.Json.JsonIgnore]
+        [JsonIgnore]
         public string errormessage { get; set; }
 
-        [Newtonsoft.Json.JsonIgnore]
+        [JsonIgnore]
         public bool DidError { get; set; }
     }
 
     public abstract class BaseBoltResponse : BaseWebResponse
     {
-        [Newtonsoft.Json.JsonIgnore]
-        public System.Collections.Generic.KeyValuePair<string, string>[] ContentHeaders { get; set; }
+        [JsonIgnore]
+        public KeyValuePair<string, string>[] ContentHeaders { get; set; }
 
         /// <summary>
         /// Not ignored here: Json.NET hands a JsonIgnore on the base to every override, which
@@ -207,10 +209,10 @@ namespace VelraTec.Activities.Support.DTO.Eft.CardConnect.Response
     /// </summary>
     public abstract class BaseErrorResponse : BaseBoltResponse
     {
-        [Newtonsoft.Json.JsonProperty("errorCode")]
+        [JsonProperty("errorCode")]
         public int ErrorCode { get; set; }
 
-        [Newtonsoft.Json.JsonProperty("errorMessage")]
+        [JsonProperty("errorMessage")]
         public override string ErrorMessage { get; set; }
     }
 }

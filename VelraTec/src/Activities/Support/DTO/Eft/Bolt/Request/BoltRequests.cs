@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using VelraTec.Activities.Support.DTO.Eft.Bolt;
+using VelraTec.Activities.Support.DTO.Eft.CardConnect.Request;
 using Newtonsoft.Json;
 
 namespace VelraTec.Activities.Support.DTO.Eft.Bolt.Request
@@ -8,7 +9,7 @@ namespace VelraTec.Activities.Support.DTO.Eft.Bolt.Request
     /// Amount is sent as text, so the caller sets its format. Every flag defaults to true and is
     /// serialized that way unless cleared.
     /// </summary>
-    public class AuthCardRequest : VelraTec.Activities.Support.DTO.Eft.CardConnect.Request.BaseBoltRequest
+    public class AuthCardRequest : BaseBoltRequest
     {
         [JsonProperty("amount")] public string Amount { get; set; }
         [JsonProperty("includeAmountDisplay")] public bool IncludeAmountDisplay { get; set; } = true;
@@ -59,14 +60,14 @@ namespace VelraTec.Activities.Support.DTO.Eft.Bolt.Request
     /// This adds no body fields. Only merchantId and hsn are serialized. Connect, Disconnect,
     /// ListTerminal and Ping are built the same way.
     /// </summary>
-    public class CancelRequest : VelraTec.Activities.Support.DTO.Eft.CardConnect.Request.BaseBoltRequest
+    public class CancelRequest : BaseBoltRequest
     {
         public CancelRequest(string actionVerb) : base(actionVerb)
         {
         }
     }
 
-    public class ConnectRequest : VelraTec.Activities.Support.DTO.Eft.CardConnect.Request.BaseBoltRequest
+    public class ConnectRequest : BaseBoltRequest
     {
         public ConnectRequest(string actionVerb) : base(actionVerb)
         {
@@ -74,7 +75,7 @@ namespace VelraTec.Activities.Support.DTO.Eft.Bolt.Request
     }
     
 
-    public class DisconnectRequest : VelraTec.Activities.Support.DTO.Eft.CardConnect.Request.BaseBoltRequest
+    public class DisconnectRequest : BaseBoltRequest
     {
         public DisconnectRequest(string actionVerb) : base(actionVerb)
         {
@@ -82,7 +83,7 @@ namespace VelraTec.Activities.Support.DTO.Eft.Bolt.Request
     }
     
 
-    public class DisplayRequest : VelraTec.Activities.Support.DTO.Eft.CardConnect.Request.BaseBoltRequest
+    public class DisplayRequest : BaseBoltRequest
     {
         [JsonProperty("text")] public string Text { get; set; }
 
@@ -91,14 +92,14 @@ namespace VelraTec.Activities.Support.DTO.Eft.Bolt.Request
         }
     }
 
-    public class ListTerminalRequest : VelraTec.Activities.Support.DTO.Eft.CardConnect.Request.BaseBoltRequest
+    public class ListTerminalRequest : BaseBoltRequest
     {
         public ListTerminalRequest(string actionVerb) : base(actionVerb)
         {
         }
     }
 
-    public class PingRequest : VelraTec.Activities.Support.DTO.Eft.CardConnect.Request.BaseBoltRequest
+    public class PingRequest : BaseBoltRequest
     {
         public PingRequest(string actionVerb) : base(actionVerb)
         {
@@ -108,7 +109,7 @@ namespace VelraTec.Activities.Support.DTO.Eft.Bolt.Request
     /// <summary>
     /// These are the same fields and true defaults as AuthCardRequest, without retref or capture.
     /// </summary>
-    public class ReadCardRequest : VelraTec.Activities.Support.DTO.Eft.CardConnect.Request.BaseBoltRequest
+    public class ReadCardRequest : BaseBoltRequest
     {
         [JsonProperty("amount")] public string Amount { get; set; }
         [JsonProperty("includeAmountDisplay")] public bool IncludeAmountDisplay { get; set; } = true;
@@ -125,7 +126,7 @@ namespace VelraTec.Activities.Support.DTO.Eft.Bolt.Request
         }
     }
 
-    public class ReadConfirmationRequest : VelraTec.Activities.Support.DTO.Eft.CardConnect.Request.BaseBoltRequest
+    public class ReadConfirmationRequest : BaseBoltRequest
     {
         [JsonProperty("prompt")] public string Prompt { get; set; }
 
