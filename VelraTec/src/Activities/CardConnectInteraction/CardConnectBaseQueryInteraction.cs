@@ -16,7 +16,7 @@ namespace VelraTec.Activities.CardConnectInteraction
     /// <typeparam name="T">A derivative of <see cref="BaseWebResponse" /></typeparam>
     public abstract class CardConnectBaseQueryInteraction<T> where T : BaseWebResponse, new()
     {
-        #region Semblance Constants
+        #region Constants
         /// <summary>
         /// Joins path segments; the base default puts the merchant key directly after the merchant
         /// id.

@@ -62,8 +62,8 @@ namespace VelraTec.Activities.CardConnectInteraction
                     // other value, such as "true", gives false. HttpClient files such a header
                     // under the message's headers, not its content's, so both are searched.
                     responseObject.DidError = httpResponseMessage.Headers.Concat(httpResponseMessage.Content.Headers)
-                                                .Where(u => u.Key is "DidError")
-                                                .Select(k => k.Value)
+                                                .Where(header => header.Key is "DidError")
+                                                .Select(header => header.Value)
                                                 .SingleOrDefault()
                                                 ?.FirstOrDefault() is "True";
                 }
