@@ -14,7 +14,7 @@ namespace VelraTec.Data.RMS.Repositories
 
     public interface ICayanPayPaymentRepository : IRepository<VelraTecPaymentEntity> { }
 
-    // Declared by the payment adjustment, whose hollow parts would use them.
+    // Declared by the payment adjustment, whose adjusting steps would use them.
     public interface IBatchRepository { }
 
     public interface IDailySalesRepository { }

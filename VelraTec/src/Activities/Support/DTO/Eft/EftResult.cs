@@ -1,7 +1,7 @@
 namespace VelraTec.Activities.Support.DTO.Eft
 {
     /// <summary>
-    /// The outcome the payment handler hands back to the POS. The hollow processors only name it.
+    /// The outcome the payment handler hands back to the POS. The processors only name it.
     /// </summary>
     public class EftResult
     {

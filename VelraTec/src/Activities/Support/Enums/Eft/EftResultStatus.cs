@@ -1,7 +1,7 @@
 namespace VelraTec.Activities.Support.Enums.Eft
 {
     /// <summary>
-    /// Status of an EFT result; the hollow handler only uses its default.
+    /// Status of an EFT result; the handler only uses its default.
     /// </summary>
     public enum EftResultStatus
     {

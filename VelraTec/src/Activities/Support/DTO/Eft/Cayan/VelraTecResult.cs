@@ -1,7 +1,7 @@
 namespace VelraTec.Activities.Support.DTO.Eft.Cayan
 {
     /// <summary>
-    /// Result of a Cayan action processor; the hollow processors only create and pass it.
+    /// Result of a Cayan action processor; the processors only create and pass it.
     /// </summary>
     public class VelraTecResult
     {
